@@ -1,0 +1,11 @@
+namespace Sap.Plc.DataModel.Enums
+{
+    public enum UserGroupEntityEnum
+    {
+        Group,
+
+        Member,
+
+        Subgroup
+    }
+}

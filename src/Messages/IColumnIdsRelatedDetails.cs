@@ -1,0 +1,10 @@
+namespace Sap.Plc.DataModel.Messages
+{
+    /// <summary>
+    /// Column that a message refers to.
+    /// </summary>
+    public interface IColumnIdsRelatedDetails
+    {
+        string ColumnId { get; set; }
+    }
+}
