@@ -1,0 +1,7 @@
+namespace Sap.Plc.Common.Contracts.Interfaces.Enums
+{
+    public enum MessageType
+    {
+        Error
+    }
+}

@@ -1,0 +1,6 @@
+namespace Sap.Plc.Utilities.Enums
+{
+    public enum TaskType
+    {
+    }
+}
