@@ -27,6 +27,14 @@ namespace Sap.Plc.DataModel.Enums
         [ResourceKey(xSLTResourcesInSapResourceManager.XFLD_Administration_SpecificPriceRule_Plant)]
         PLANT,
         [ResourceKey(xSLTResourcesInSapResourceManager.XFLD_Administration_SpecificPriceRule_Vendor)]
-        VENDOR
+        VENDOR,
+        ZERO,
+        SUBC,
+        STO,
+        QUOT,
+        START,
+        MANUAL,
+        INTERNAL,
+        PERCENTUAL_EQUIV
     }
 }

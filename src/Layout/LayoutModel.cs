@@ -1,4 +1,3 @@
-using Sap.Plc.Common;
 using Sap.Plc.Common.Contracts;
 
 namespace Sap.Plc.DataModel.Layout

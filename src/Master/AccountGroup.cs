@@ -16,7 +16,7 @@ public class AccountGroup : MasterModelBase<int>
   /// <summary>
   /// New groups start with the Total cost portion rather than null.
   /// </summary>
-  private CostPortion? costPortion = new CostPortion?(CostPortion.Total);
+  private CostPortion? costPortion = new CostPortion?(Enums.CostPortion.Total);
   /// <summary>
   /// The ranges list is created once and exposed read-only, so callers edit the contents but cannot
   /// swap the list out.

@@ -1,6 +1,4 @@
 using System;
-using Sap.Plc.DataModel.AttributeModel;
-using Sap.Plc.DataModel.Base;
 using Sap.Plc.DataModel.Metadata;
 using Sap.Plc.DataModel.Services;
 using Sap.Plc.Common.Contracts.Interfaces;
@@ -8,11 +6,6 @@ using Sap.Plc.Common.Contracts;
 
 namespace Sap.Plc.DataModel.Master
 {
-    public interface IIdentifieableMasterModelBase : IMasterModelBase
-    {
-        string Id { get; set; }
-    }
-
     public abstract class IdentifieableMasterModelBase<T> : MasterModelBase<T>, IIdentifieableMasterModelBase
     {
         public abstract string Id { get; set; }

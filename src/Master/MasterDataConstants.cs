@@ -3,7 +3,6 @@ using Sap.Plc.Utilities.Attributes;
 namespace Sap.Plc.DataModel.Master
 {
     using Sap.Plc.DataModel.Transactional;
-    using Sap.Plc.Utilities;
 
     /// <summary>
     /// Contains constants for all master data objects.

@@ -161,7 +161,7 @@ namespace Sap.Plc.DataModel.Master
         #region Constructors
 
         public MaterialAccountRelation()
-            : base(null)
+            : base((Services.ModelService)null)
         {
             // Plant, material type and valuation class default to "*" wildcards, so a new relation
             // applies to all of them until narrowed.

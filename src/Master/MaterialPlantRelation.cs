@@ -153,7 +153,7 @@ namespace Sap.Plc.DataModel.Master
         #region Constructors
 
         public MaterialPlantRelation() 
-            : base(null)
+            : base((Services.ModelService)null)
         {
         }
 

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Linq;
 using Sap.Plc.DataModel.Metadata;
 using Sap.Plc.DataModel.Enums;
-using Sap.Plc.Utilities;
 using Sap.Plc.Utilities.Extensions;
 using Resource = Sap.Plc.Common.Resources.Resource;
 

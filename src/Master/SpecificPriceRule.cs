@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
-using Sap.Plc.DataModel.AttributeModel;
 using Sap.Plc.DataModel.Enums;
 using Sap.Plc.DataModel.Services;
-using Sap.Plc.DataModel.ViewModel.Parameters;
 
 namespace Sap.Plc.DataModel.Master
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Specialized;
 using System.Globalization;
 using Sap.Plc.Common.Contracts;
-using Sap.Plc.Common.Contracts.Extensions;
 using Sap.Plc.Common.Resources;
 using Sap.Plc.DataModel.Metadata;
 

@@ -3,7 +3,6 @@ using Sap.Plc.Common.Utilities.Logger;
 using Sap.Plc.DataModel.Enums;
 using Sap.Plc.DataModel.Master;
 using Sap.Plc.DataModel.Metadata;
-using Sap.Plc.DataModel.Metadata.DBFilter;
 using Sap.Plc.DataModel.Transactional.Calculation;
 using Sap.Plc.DataModel.Utilities;
 using Sap.Plc.Utilities.Extensions;
@@ -404,8 +403,7 @@ namespace Sap.Plc.DataModel.Services
                 case ItemCategoryTemplate.Process:
                     SetDefaultPriceTransactionCurrency(item);
                     return;
-                case ItemCategoryTemplate.Leaf:
-                case ItemCategoryTemplate.BoughtPart:
+                case ItemCategoryTemplate.Material:
                     this.SetDefaultValuesForMaterialItem(item);
                     SetDefaultPriceTransactionCurrency(item);
                     return;

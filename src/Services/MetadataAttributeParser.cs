@@ -261,7 +261,7 @@ namespace Sap.Plc.DataModel.Services
         /// </summary>
         /// <param name="modelType">the type of the object</param>
         /// <returns>Name and Definition from a metatdata attribute</returns>
-        public static string GetAnnotationForClass(Type modelType)
+        public static string GetAnnotationForClass(this Type modelType)
         {
             // The class-level attribute is stored under the empty-string key. That key never
             // clashes with a property name.
@@ -369,7 +369,7 @@ namespace Sap.Plc.DataModel.Services
         /// </summary>
         /// <param name="modelType">type of the model</param>
         /// <returns>a enumerable of the Metadata attributes</returns>
-        public static IEnumerable<MetadataAttribute> GetMetadataAttributesForPropertiesOfClass(Type modelType)
+        public static IEnumerable<MetadataAttribute> GetMetadataAttributesForPropertiesOfClass(this Type modelType)
         {
             modelType.ThrowIfNull(nameof(modelType));
 

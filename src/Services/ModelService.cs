@@ -148,7 +148,7 @@ namespace Sap.Plc.DataModel.Services
 
 			// Read-only fields are listed here but are skipped below, so a default is never
 			// written to a read-only field.
-			var props = MetadataRegistry.GetPropertiesOfStandardFieldsForModelType(modelObject.GetType(), includeReadOnly: true);
+			var props = MetadataRegistry.GetPropertiesOfStandardFieldsForModelType(modelObject.GetType(), onlyWritableProperties: false);
 			foreach (var property in props)
 			{
 				var propertyMetadataAttribute = GetMetadataAttributesForModelProperty(modelObject, property);
@@ -308,7 +308,7 @@ namespace Sap.Plc.DataModel.Services
 
 			// Properties are taken from the first item's type and reused for all items, so every
 			// item should be of that type; an empty sequence throws in First().
-			var allProperties = MetadataRegistry.GetPropertiesOfStandardFieldsForModelType(objectsToValidate.First().GetType(), includeReadOnly: false).ToList();
+			var allProperties = MetadataRegistry.GetPropertiesOfStandardFieldsForModelType(objectsToValidate.First().GetType(), onlyWritableProperties: true).ToList();
 
 			foreach (var item in objectsToValidate)
 			{

@@ -149,12 +149,12 @@ namespace Sap.Plc.DataModel.Services
 
             var variantItemModels = VariantItemModelService.CreateVariantItemModels(allItems, VariantItemState.Unknown, variantModel.VariantType);
 
-            // Sum variants get a FullCost root, all others a variant calculation root, whatever
+            // Sum variants get a Sum root, all others a Default root, whatever
             // variantModel.VariantType says.
             var rootItemModel = VariantItemModelService.CreateVariantRootItem(
                 calculationVersionModel.RootItem,
                 VariantItemState.Unknown,
-                variantModel is VariantSumModel ? VariantType.FullCost : VariantType.VariantCaluclation);
+                variantModel is VariantSumModel ? VariantType.Sum : VariantType.Default);
 
             // The root must be in the list before adding so that it is stored with the other
             // items.

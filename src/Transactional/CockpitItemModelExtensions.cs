@@ -68,14 +68,14 @@ namespace Sap.Plc.DataModel.Transactional
 
         /// <summary>
         /// The entry type is LifecycleVersion for both automatic and manual lifecycle versions, and
-        /// Version for every other version type.
+        /// CalculationVersion for every other version type.
         /// </summary>
         public static CockpitItemModel ToCockpitItemModel<T>(this CalculationVersionBaseModel<T> model)
             where T : ItemBaseModel
         {
             // IsEmpty is true when HasLifecycles is null or false. For example, null gives true,
             // false gives true, and true gives false.
-            var cockpitItemModel = new CockpitItemModel(model.Id, model.VersionType == Enums.CalculationVersionType.LifecycleVersion || model.VersionType == Enums.CalculationVersionType.ManualLifecycleVersion ? CockpitItemType.LifecycleVersion : CockpitItemType.Version)
+            var cockpitItemModel = new CockpitItemModel(model.Id, model.VersionType == Enums.CalculationVersionType.LifecycleVersion || model.VersionType == Enums.CalculationVersionType.ManualLifecycleVersion ? CockpitItemType.LifecycleVersion : CockpitItemType.CalculationVersion)
             {
                 Name = model.Name,
                 IsEmpty = model.HasLifecycles != null ? !model.HasLifecycles.GetValueOrDefault() : true

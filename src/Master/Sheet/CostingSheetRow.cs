@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Sap.Plc.DataModel.Enums;
-using Sap.Plc.DataModel.Linq;
 using Sap.Plc.DataModel.Metadata;
 using Sap.Plc.DataModel.Services;
 using System.Globalization;

@@ -1,5 +1,4 @@
 using Sap.Plc.DataModel.Enums;
-using Sap.Plc.DataModel.Linq;
 using Sap.Plc.DataModel.Metadata;
 using Sap.Plc.DataModel.Services;
 using System;

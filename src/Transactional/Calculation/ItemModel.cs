@@ -1,6 +1,7 @@
 namespace Sap.Plc.DataModel.Transactional.Calculation
 {
     using System;
+    using Sap.Plc.DataModel.Enums;
     using Sap.Plc.DataModel.Master;
     using Sap.Plc.DataModel.Metadata;
 
@@ -22,13 +23,14 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         }
 
         /// <summary>
-        /// Public constructor that ties the item to its calculation version; a header item also
-        /// becomes that version's root.
+        /// Public constructor that ties the item to its calculation version; a calculation version
+        /// item also becomes that version's root.
         /// </summary>
         public ItemModel(long id, CustomItemCategory category, CalculationVersionModel enclosingCalculationVersion)
             : this(id)
         {
-            // The version is required here because a header category writes RootItem on it below.
+            // The version is required here because a calculation version category writes RootItem on
+            // it below.
             if (enclosingCalculationVersion == null)
             {
                 throw new ArgumentNullException("enclosingCalculationVersion");
@@ -36,9 +38,9 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
 
             this.ItemCategory = category;
             this.calculationVersion = enclosingCalculationVersion;
-            if (category.Template == ItemCategoryTemplate.HeaderItem)
+            if (category.Template == ItemCategoryTemplate.CalculationVersion)
             {
-                // Creating a second header item for the same version replaces the earlier root.
+                // Creating a second root item for the same version replaces the earlier one.
                 this.calculationVersion.RootItem = this;
             }
         }

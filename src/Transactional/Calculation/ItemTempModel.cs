@@ -1,8 +1,6 @@
 using Sap.Plc.DataModel.Metadata;
 using Sap.Plc.DataModel.Messages;
 using Sap.Plc.DataModel.Services;
-using Sap.Plc.DataModel.Translations;
-using Sap.Plc.DataModel.Validation.Attributes;
 using Sap.Plc.Utilities.Eventing;
 using Sap.Plc.Utilities.Extensions;
 using System;
@@ -72,9 +70,9 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         {
             CalculationVersion = calculationVersion;
             ItemCategory = itemCategory;
-            // A sales order item becomes the root of its calculation version; a null category
+            // A calculation version item becomes the root of its calculation version; a null category
             // skips this, but a null version would throw here.
-            if (itemCategory != null && itemCategory.Template == ItemCategoryTemplate.SalesOrder)
+            if (itemCategory != null && itemCategory.Template == ItemCategoryTemplate.CalculationVersion)
             {
                 calculationVersion.RootItem = this;
             }

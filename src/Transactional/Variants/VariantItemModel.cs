@@ -5,7 +5,6 @@ using Sap.Plc.DataModel.Master;
 using Sap.Plc.DataModel.Metadata;
 using Sap.Plc.DataModel.Services;
 using Sap.Plc.DataModel.Utilities.ChangeTracking;
-using Sap.Plc.Utilities;
 
 namespace Sap.Plc.DataModel.Transactional.Variants
 {

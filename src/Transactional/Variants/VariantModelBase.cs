@@ -10,9 +10,7 @@ using Sap.Plc.Common.Contracts;
 using Sap.Plc.DataModel.Enums;
 using Sap.Plc.DataModel.Master;
 using Sap.Plc.DataModel.Metadata;
-using Sap.Plc.DataModel.Transactional.MasterData.Element;
 using Sap.Plc.DataModel.Utilities.ChangeTracking;
-using Sap.Plc.Utilities;
 
 namespace Sap.Plc.DataModel.Transactional.Variants
 {

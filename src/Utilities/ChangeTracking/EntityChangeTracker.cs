@@ -206,13 +206,13 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
         {
             switch (e.PropertyName)
             {
-                case nameof(CustomFieldRawValue.Value):
+                case nameof(CustomFieldValue<object>.Value):
                     return CustomFieldComponent.Value;
-                case nameof(CustomFieldRawValue.ValueIsManual):
+                case nameof(CustomFieldValue<object>.ValueIsManual):
                     return CustomFieldComponent.ValueIsManual;
-                case nameof(CustomFieldRawValue.ValueUoM):
+                case nameof(CustomFieldValue<object>.ValueUoM):
                     return CustomFieldComponent.ValueUoM;
-                case nameof(CustomFieldRawValue.ValueCurrency):
+                case nameof(CustomFieldValue<object>.ValueCurrency):
                     return CustomFieldComponent.ValueCurrency;
                 default:
                     return CustomFieldComponent.None;

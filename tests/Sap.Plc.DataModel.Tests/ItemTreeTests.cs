@@ -1,0 +1,3 @@
+namespace Sap.Plc.DataModel.Tests
+{
+}
