@@ -7,6 +7,7 @@ namespace Sap.Plc.Common.Contracts.Interfaces.Enums
     {
         New,
         Changed,
-        Deleted
+        Deleted,
+        Unchanged
     }
 }
