@@ -37,6 +37,14 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 			new ReplaySubject<IObservable<ModelEntityPropertyDescriptor>>();
 
 		internal VariantModelBase(long id)
+			: this(id, ReadOnlyProperties)
+		{
+		}
+
+		/// <summary>
+		/// The tracker ignores the given properties, so a subclass hands over its own set.
+		/// </summary>
+		internal VariantModelBase(long id, ISet<string> ignoredProperties)
 			: base(id)
 		{
 			// This class keeps its own id field separate from the base one. The override of Id
@@ -44,9 +52,7 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 			this.id = id;
 
 			VariantItems = new ReadOnlyObservableCollection<VariantItemModel>(variantItems);
-			// The tracker ignores the properties in ReadOnlyProperties. A subclass that hides that
-			// set with new still passes this base set here.
-			ChangeTracker = new EntityChangeTracker(this, true, ReadOnlyProperties);
+			ChangeTracker = new EntityChangeTracker(this, true, ignoredProperties);
 			// Any change from the variant or from any item marks the variant as changed. This
 			// subscription lives as long as the instance.
 			Changes.Subscribe(descriptor => MarkHasChanges());

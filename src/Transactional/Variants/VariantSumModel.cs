@@ -14,8 +14,8 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 		private readonly string rootItemObjectName;
 
 		/// <summary>
-		/// This set hides the base set but is never handed to the tracker, because the base
-		/// constructor already used the base set.
+		/// This set hides the base set and is handed to the tracker, so sales price edits are not
+		/// tracked.
 		/// </summary>
 		protected static new readonly ISet<string> ReadOnlyProperties = new HashSet<string>
 		{
@@ -35,7 +35,7 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 		}
 
 		public VariantSumModel(long id)
-			: base(id)
+			: base(id, ReadOnlyProperties)
 		{
 			this.VariantType = Enums.VariantType.Sum;
 

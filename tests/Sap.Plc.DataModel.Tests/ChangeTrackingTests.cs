@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Sap.Plc.DataModel.Enums;
+using Sap.Plc.DataModel.Services;
+using Sap.Plc.DataModel.Transactional;
+using Sap.Plc.DataModel.Utilities.ChangeTracking;
+using Xunit;
+
+namespace Sap.Plc.DataModel.Tests
+{
+    /// <summary>
+    /// J11: change tracking on a model entity, as a caller runs it.
+    /// </summary>
+    [Collection(ProcessState.Name)]
+    public class ChangeTrackingTests
+    {
+        public ChangeTrackingTests()
+        {
+            EntityChangeTracker.AnalyzeModelTypes(typeof(ProjectModel).Assembly);
+        }
+
+        private static ProjectModel CreateProject(string name)
+        {
+            var project = new ProjectModelService().CreateExistingProject("P1");
+            project.ProjectName = name;
+            return project;
+        }
+
+        [Fact]
+        public void J11_StartedTrackerRecordsInitialAndLatestValueAndEmitsChange()
+        {
+            var project = CreateProject("Old");
+            var emitted = new List<string>();
+            project.ChangeTracker.Changes.Subscribe(descriptor => emitted.Add(descriptor.Name));
+            project.ChangeTracker.StartTrackingChanges();
+
+            project.ProjectName = "New";
+            project.ProjectName = "Newer";
+
+            var descriptor = Assert.Single(project.ChangeTracker.ChangedProperties);
+            Assert.Equal(nameof(ProjectModel.ProjectName), descriptor.Name);
+            Assert.Equal("Old", descriptor.InitialValue);
+            Assert.Equal("Newer", descriptor.Value);
+            Assert.Equal(ModelEntityState.Changed, project.ChangeTracker.ModelEntityState);
+            Assert.Equal(new[] { "ProjectName", "ProjectName" }, emitted);
+        }
+
+        [Fact]
+        public void IgnoredAndMetadataLessPropertiesAreSkipped()
+        {
+            var project = CreateProject("Old");
+            var tracker = new EntityChangeTracker(project, true, new[] { nameof(ProjectModel.Comment) });
+            var emitted = 0;
+            tracker.Changes.Subscribe(descriptor => emitted++);
+            tracker.StartTrackingChanges();
+
+            project.Comment = "ignored";
+            project.Path = "no metadata";
+
+            Assert.False(tracker.HasChanges);
+            Assert.Equal(0, emitted);
+            Assert.Equal(ModelEntityState.Unchanged, tracker.ModelEntityState);
+        }
+
+        [Fact]
+        public void PlainPropertyChangedTakesTheCurrentValueAsOldAndNew()
+        {
+            var project = CreateProject("Current");
+            project.ChangeTracker.StartTrackingChanges();
+
+            project.OnChanged(nameof(ProjectModel.ProjectName));
+
+            var descriptor = Assert.Single(project.ChangeTracker.ChangedProperties);
+            Assert.Equal("Current", descriptor.InitialValue);
+            Assert.Equal("Current", descriptor.Value);
+        }
+
+        [Fact]
+        public void ClearForgetsChangesAndStopEndsTracking()
+        {
+            var project = CreateProject("Old");
+            var tracker = project.ChangeTracker;
+            tracker.StartTrackingChanges();
+            project.ProjectName = "New";
+
+            tracker.ClearTrackedChanges();
+            Assert.Equal(ModelEntityState.Unchanged, tracker.ModelEntityState);
+
+            tracker.StopTrackingChanges();
+            project.ProjectName = "Later";
+            Assert.Equal(ModelEntityState.Untracked, tracker.ModelEntityState);
+            Assert.False(tracker.HasChanges);
+        }
+
+        [Fact]
+        public void CustomFieldChangeIsRecordedAfterAnalyzeCustomFields()
+        {
+            var project = CreateProject("Old");
+            var customField = new CustomFieldValue<decimal?>("CUST_WEIGHT", 1m);
+            var tracker = project.ChangeTracker;
+            tracker.AnalyzeCustomFields(new ICustomFieldValue[] { customField });
+            tracker.StartTrackingChanges();
+
+            customField.Value = 5m;
+            customField.ValueIsManual = true;
+
+            var descriptor = Assert.Single(tracker.ChangedProperties);
+            Assert.True(descriptor.IsCustomField);
+            Assert.Equal("CUST_WEIGHT", descriptor.Name);
+            var components = descriptor.ChangedCustomFieldComponents.ToDictionary(c => c.Item1, c => c.Item2);
+            Assert.Equal(5m, components[CustomFieldComponent.Value]);
+            Assert.Equal(true, components[CustomFieldComponent.ValueIsManual]);
+        }
+
+        [Fact]
+        public void SetInitialValuesUndoesChangesAndKeepsTracking()
+        {
+            var project = CreateProject("Old");
+            project.ResetHasChanges();
+            var tracker = project.ChangeTracker;
+            tracker.StartTrackingChanges();
+            project.ProjectName = "New";
+            project.SalesPrice = 12m;
+
+            tracker.SetInitialValuesOnEntity();
+
+            Assert.Equal("Old", project.ProjectName);
+            Assert.Null(project.SalesPrice);
+            Assert.False(project.HasChanges);
+            Assert.False(tracker.HasChanges);
+            project.ProjectName = "Again";
+            Assert.Equal("Old", Assert.Single(tracker.ChangedProperties).InitialValue);
+        }
+
+        [Fact]
+        public void SetTrackedValuesReappliesTrackedValues()
+        {
+            var project = CreateProject("Old");
+            var tracker = project.ChangeTracker;
+            tracker.StartTrackingChanges();
+            project.ProjectName = "Tracked";
+            tracker.StopTrackingChanges();
+            project.ProjectName = "Overwritten";
+
+            tracker.SetTrackedValuesOnEntity();
+
+            Assert.Equal("Tracked", project.ProjectName);
+            Assert.False(tracker.HasChanges);
+            Assert.Equal(ModelEntityState.Unchanged, tracker.ModelEntityState);
+        }
+    }
+}
