@@ -52,8 +52,8 @@ namespace Sap.Plc.DataModel.Master.Sheet
     /// <param name="useDefaultCostPortion"></param>
     public Overhead(Tuple<string, CostingSheet> key, bool useDefaultCostPortion) : this(key)
     {
-      // Always sets UseDefaultCostPortion to true, whatever value is passed in.
-      UseDefaultCostPortion = true;
+      // Uses the default cost portion only when asked to; false leaves the cost portion editable.
+      UseDefaultCostPortion = useDefaultCostPortion;
     }
 
     /// <summary>
