@@ -91,6 +91,8 @@ namespace Sap.Plc.DataModel.Services
                 {
                     break;
                 }
+
+                metadata = null;
             }
 
             return metadata;
@@ -159,6 +161,9 @@ namespace Sap.Plc.DataModel.Services
         /// <returns>Indicator if there was already metadata registered for the given model type.</returns>
         public static bool RegisterPropertyMetadataForType(Type modelType, Dictionary<string, PlcPropertyMetadata> metadata)
         {
+            // The cached custom and subclass field lists are built from this metadata.
+            CustomFieldPropertiesCache.Clear();
+            ComplexFieldPropertiesCache.Clear();
             bool newRegistration = !allProperties.ContainsKey(modelType);
             if (newRegistration)
             {
@@ -511,6 +516,7 @@ namespace Sap.Plc.DataModel.Services
             modelMetadataAttributes.Clear();
             groups.Clear();
             CustomFieldPropertiesCache.Clear();
+            ComplexFieldPropertiesCache.Clear();
         }
     }
 }

@@ -542,9 +542,8 @@ namespace Sap.Plc.DataModel.Services
 				{
 					case SemanticDataType.Integer:
 						// For an enum the hash code is its underlying number, e.g. an enum member
-						// with value 3 is checked as 3 by the length rules; for a long the hash
-						// mixes both halves.
-						return (long)value.GetHashCode();
+						// with value 3 is checked as 3 by the length rules; a long is checked as it is.
+						return value is long ? value : (long)value.GetHashCode();
 					case SemanticDataType.PositiveInteger:
 						return value.GetHashCode();
 					case SemanticDataType.NegativeInteger:

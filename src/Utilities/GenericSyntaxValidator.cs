@@ -221,8 +221,7 @@ namespace Sap.Plc.DataModel.Utilities
         }
 
         /// <summary>
-        /// The syntactic check accepts long, but range checks apply only to a boxed int; a long
-        /// value passes without min or max checks.
+        /// The syntactic check accepts long, and the min and max checks apply to that long value.
         /// </summary>
         private static IList<ValidationInfo> ValidateInteger(ValidationInput input)
         {
@@ -234,9 +233,9 @@ namespace Sap.Plc.DataModel.Utilities
             everythingIsFine = everythingIsFine && DoCompletnessChecks(input, validationErrors);
 
             //Integer
-            if (everythingIsFine && input.ValidatedValue != null && validationErrors.Count == 0 && input.ValidatedValue is int)
+            if (everythingIsFine && input.ValidatedValue != null && validationErrors.Count == 0 && input.ValidatedValue is long)
             {
-                int value = (int)input.ValidatedValue;
+                long value = (long)input.ValidatedValue;
                 if ((input.DataTypeAttributes.IsMinSet && value < input.DataTypeAttributes.Min)
                     || (input.DataTypeAttributes.IsMaxSet && value > input.DataTypeAttributes.Max))
                 {

@@ -1,0 +1,138 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using Sap.Plc.DataModel.Master;
+using Sap.Plc.DataModel.Messages;
+using Sap.Plc.DataModel.Metadata;
+using Sap.Plc.DataModel.Services;
+using Sap.Plc.DataModel.Transactional;
+using Sap.Plc.DataModel.Utilities;
+using Xunit;
+
+namespace Sap.Plc.DataModel.Tests
+{
+    [Collection(ProcessState.Name)]
+    public class ModelServiceTests : IDisposable
+    {
+        private readonly ProjectMetadataScope scope = new ProjectMetadataScope();
+        private readonly ProjectModelService service = new ProjectModelService();
+
+        public void Dispose()
+        {
+            this.scope.Dispose();
+        }
+
+        [Fact]
+        public void SetAllMetadataAttachesMetadataAttributesAndOneValuePerCustomField()
+        {
+            var project = this.service.CreateExistingProject("P1");
+
+            Assert.Same(this.scope.Text, project.Metadata["PROJECT.CF_TEXT"]);
+            Assert.Equal("abc", project.MetadataAttributes["PROJECT.CF_TEXT"].DefaultValue);
+            // The unit column gets no value of its own.
+            Assert.Equal(new[] { "CF_INT", "CF_QTY", "CF_TEXT" }, project.DynamicProperties.Keys.OrderBy(k => k));
+            Assert.IsType<CustomFieldValue<string>>(project.DynamicProperties["CF_TEXT"]);
+            Assert.IsType<CustomFieldValue<long?>>(project.DynamicProperties["CF_INT"]);
+            Assert.IsType<CustomFieldValue<decimal?>>(project.DynamicProperties["CF_QTY"]);
+        }
+
+        [Fact]
+        public void StandardDefaultsReturnTheOldValuesAndSkipReadOnlyFields()
+        {
+            var project = this.service.CreateExistingProject("P1");
+
+            var changed = this.service.InitializeStandardFieldValues(project);
+
+            Assert.Equal(new[] { "ProjectId", "ProjectName", "SalesPrice" }, changed.Keys.Select(p => p.Name).OrderBy(n => n));
+            Assert.Equal("P1", changed.Single(kv => kv.Key.Name == "ProjectId").Value);
+            Assert.Equal(12.5m, project.SalesPrice);
+            Assert.Null(project.SalesDocument);
+        }
+
+        [Fact]
+        public void WithoutResetOnlyFilledMandatoryFieldsKeepTheirValue()
+        {
+            var project = this.service.CreateExistingProject("P1");
+            project.SalesPrice = 1m;
+
+            this.service.InitializeStandardFieldValues(project, reset: false);
+
+            Assert.Equal("P1", project.ProjectId);
+            Assert.Equal("New project", project.ProjectName);
+            Assert.Equal(12.5m, project.SalesPrice);
+        }
+
+        [Fact]
+        public void CustomDefaultsSetValuesAndTheDefaultUnit()
+        {
+            // Unit names are read in the UI culture, which must name a language.
+            var culture = CultureInfo.CurrentUICulture;
+            CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+            try
+            {
+                if (UnitOfMeasure.ObjectPool.GetObject("KG") == null)
+                {
+                    UnitOfMeasure.ObjectPool.AddObject("KG", new UnitOfMeasure("KG"));
+                }
+
+                var project = this.service.CreateExistingProject("P1");
+
+                this.service.InitializeCustomFieldValues(project);
+
+                Assert.Equal("abc", project.DynamicProperties["CF_TEXT"].GetValue());
+                Assert.Equal(2.5m, project.DynamicProperties["CF_QTY"].GetValue());
+                Assert.Same(UnitOfMeasure.ObjectPool.GetObject("KG"), project.DynamicProperties["CF_QTY"].ValueUoM);
+            }
+            finally
+            {
+                CultureInfo.CurrentUICulture = culture;
+            }
+        }
+
+        [Fact]
+        public void ValidateGivesNoEntryForGoodValuesAndOneCodePerFault()
+        {
+            var project = this.service.CreateExistingProject("P1");
+
+            Assert.Empty(this.service.Validate(project, "Short", nameof(ProjectModel.ProjectName)));
+            Assert.Empty(this.service.Validate(project, -5L, "CF_INT", isCustom: true));
+            Assert.Equal(ValidationInfoCode.MissingMandatoryEntry, this.service.Validate(project, "  ", nameof(ProjectModel.ProjectName)).Single().ValidationInfoCode);
+            Assert.Equal(ValidationInfoCode.RangeError, this.service.Validate(project, "Much too long", nameof(ProjectModel.ProjectName)).Single().ValidationInfoCode);
+            Assert.Equal(ValidationInfoCode.RangeError, this.service.Validate(project, 1234.5m, nameof(ProjectModel.SalesPrice)).Single().ValidationInfoCode);
+            Assert.Equal(ValidationInfoCode.RangeError, this.service.Validate(project, 1.234m, nameof(ProjectModel.SalesPrice)).Single().ValidationInfoCode);
+            Assert.Equal(ValidationInfoCode.SyntacticError, this.service.Validate(project, 5, nameof(ProjectModel.SalesPrice)).Single().ValidationInfoCode);
+            Assert.Equal(ValidationInfoCode.SemanticError, this.service.Validate(project, new DateTime(2020, 1, 1, 10, 0, 0), nameof(ProjectModel.StartOfProject)).Single().ValidationInfoCode);
+            Assert.Equal(ValidationInfoCode.MissingMetadata, this.service.Validate(project, "x", nameof(ProjectModel.Comment)).Single().ValidationInfoCode);
+            // Read-only, non-transferable fields are not validated.
+            Assert.Empty(this.service.Validate(project, "x", nameof(ProjectModel.SalesDocument)));
+        }
+
+        [Theory]
+        [InlineData(11L)]
+        [InlineData(-11L)]
+        public void ValidateEnforcesTheRangeOfAnIntegerField(long value)
+        {
+            var project = this.service.CreateExistingProject("P1");
+
+            var entry = this.service.Validate(project, value, "CF_INT", isCustom: true).Single();
+
+            Assert.Equal(ValidationInfoCode.RangeError, entry.ValidationInfoCode);
+        }
+
+        [Fact]
+        public void ValidateItemsChecksStandardAndCustomFieldsOfEveryItem()
+        {
+            var first = this.service.CreateExistingProject("P1");
+            var second = this.service.CreateExistingProject("P2");
+            first.ProjectName = "Fine";
+            second.DynamicProperties["CF_INT"].SetValue(50L);
+
+            var entries = this.service.ValidateItems(new[] { first, second });
+
+            Assert.Equal(
+                new[] { "ProjectName:MissingMandatoryEntry:P2", "CF_INT:RangeError:P2" },
+                entries.Where(e => e.ValidationInfoCode != ValidationInfoCode.MissingMetadata)
+                       .Select(e => $"{e.Input.PropertyName}:{e.ValidationInfoCode}:{((ProjectModel)e.Input.ValidatedObject).ProjectId}"));
+        }
+    }
+}
