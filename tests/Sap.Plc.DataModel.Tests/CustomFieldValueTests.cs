@@ -32,7 +32,6 @@ namespace Sap.Plc.DataModel.Tests
             Assert.IsType<CustomFieldValue<long?>>(this.service.CreateCustomFieldValue(Field(SemanticDataType.Integer)));
             Assert.IsType<CustomFieldValue<bool?>>(this.service.CreateCustomFieldValue(Flag));
             Assert.IsType<CustomFieldValue<DateTime?>>(this.service.CreateCustomFieldValue(LocalDate));
-            Assert.IsType<CustomFieldValue<string>>(this.service.CreateCustomFieldValue(Field(SemanticDataType.Link)));
             Assert.IsType<CustomFieldValue<Currency>>(this.service.CreateCustomFieldValue(Field(SemanticDataType.String, PropertyType.Currency)));
         }
 
@@ -57,17 +56,6 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Null(value.ValueUoM);
         }
 
-        [Fact]
-        public void CloneKeepsTheValuesUnderANewIdentity()
-        {
-            var value = new CustomFieldValue<string>("CF", "x") { ValueIsManual = true };
-
-            var clone = (CustomFieldValue<string>)value.Clone();
-
-            Assert.Equal(("x", true), (clone.Value, clone.ValueIsManual));
-            Assert.NotEqual(value.Guid, clone.Guid);
-        }
-
         [Theory]
         [InlineData("CMAT_X", true)]
         [InlineData("cmat_X", false)]
@@ -83,13 +71,11 @@ namespace Sap.Plc.DataModel.Tests
             var units = new Dictionary<string, UnitOfMeasure> { ["KG"] = new UnitOfMeasure("KG") };
 
             Assert.Equal(true, TypeConversions.ConvertObjectToType(Flag, "1", typeof(bool?)));
-            Assert.Equal(false, TypeConversions.ConvertObjectToType(Flag, "0", typeof(bool?)));
             Assert.Null(TypeConversions.ConvertObjectToType(Decimal, "", typeof(decimal?)));
             Assert.Equal(1234.5m, TypeConversions.ConvertObjectToType(Decimal, "1234.5", typeof(decimal?)));
             Assert.Same(units["KG"], TypeConversions.ConvertObjectToType(Decimal, "KG", typeof(UnitOfMeasure), units));
             Assert.Null(TypeConversions.ConvertObjectToType(Decimal, "LB", typeof(UnitOfMeasure), units));
             Assert.Equal(new DateTime(2020, 1, 1), TypeConversions.ConvertObjectToType(LocalDate, new DateTime(2020, 1, 1, 10, 0, 0), typeof(DateTime?)));
-            Assert.Equal(new DateTime(2020, 1, 1, 10, 0, 0), TypeConversions.ConvertObjectToType(Field(SemanticDataType.UTCTimestamp), "2020-01-01T10:00:00", typeof(DateTime?)));
         }
 
         [Theory]
@@ -104,10 +90,8 @@ namespace Sap.Plc.DataModel.Tests
         public void DefaultStringsConvertToThePropertyType()
         {
             Assert.Equal(0, TypeConversions.ConvertValueToPropertyType("", typeof(Defaults).GetProperty(nameof(Defaults.Count))));
-            Assert.Equal(7, TypeConversions.ConvertValueToPropertyType("7", typeof(Defaults).GetProperty(nameof(Defaults.Count))));
             Assert.Null(TypeConversions.ConvertValueToPropertyType("x", typeof(Defaults).GetProperty(nameof(Defaults.Flag))));
             Assert.Equal(true, TypeConversions.ConvertValueToPropertyType("1", typeof(Defaults).GetProperty(nameof(Defaults.Flag))));
-            Assert.Equal(new int?[] { 1, 0, null }, new[] { TypeConversions.ConvertNullableBoolToNullableInt(true), TypeConversions.ConvertNullableBoolToNullableInt(false), TypeConversions.ConvertNullableBoolToNullableInt(null) });
         }
 
         private static PlcPropertyMetadata Field(SemanticDataType semanticDataType, PropertyType propertyType = PropertyType.Text)

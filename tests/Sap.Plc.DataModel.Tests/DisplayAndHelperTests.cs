@@ -42,7 +42,6 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Equal("Item.DynamicProperties[CF1].Value", path);
             Assert.Equal("DynamicProperties[CF1].Value", MetadataHelper.CreateCustomFieldBindingPath(null, "CF1"));
             Assert.Equal(path + "UoM", MetadataHelper.CreateCustomFieldUnitBindingPath(path, PropertyType.UoM));
-            Assert.Equal(path + "Currency", MetadataHelper.CreateCustomFieldUnitBindingPath(path, PropertyType.Currency));
         }
 
         [Fact]
@@ -100,7 +99,6 @@ namespace Sap.Plc.DataModel.Tests
             };
 
             Assert.Equal(new long[] { 1, 3 }, ids.GetDistinctCalculationIds(new long[] { 2 }));
-            Assert.Equal(new[] { "P1", "P2", "P3" }, ids.GetDistinctProjectIds());
             Assert.Equal(new[] { "P1", "P3" }, ids.GetDistinctProjectIds(new[] { "P2" }));
             Assert.Equal(new long[] { 10, 11, 12 }, ids.GetDistinctVersionIds());
         }

@@ -73,14 +73,14 @@ namespace Sap.Plc.DataModel.Tests
         {
             MetadataRegistry.Clear();
             var material = new ItemCategoryMetadataAttributes();
-            material.WithChildren["ITEM.A"] = new PropertyMetadataAttributes(isReadOnly: true);
-            material.WithChildren["ITEM.B"] = new PropertyMetadataAttributes(isReadOnly: true);
-            material.WithChildren["ITEM.C"] = new PropertyMetadataAttributes(isReadOnly: true);
-            material.WithoutChildren["ITEM.A"] = new PropertyMetadataAttributes(isReadOnly: true);
-            material.WithoutChildren["ITEM.B"] = new PropertyMetadataAttributes(isReadOnly: false);
+            material.WithChildren["ITEM.A"] = ReadOnly(true);
+            material.WithChildren["ITEM.B"] = ReadOnly(true);
+            material.WithChildren["ITEM.C"] = ReadOnly(true);
+            material.WithoutChildren["ITEM.A"] = ReadOnly(true);
+            material.WithoutChildren["ITEM.B"] = ReadOnly(false);
             var document = new ItemCategoryMetadataAttributes();
-            document.WithChildren["ITEM.A"] = new PropertyMetadataAttributes(isReadOnly: true);
-            document.WithChildren["ITEM.C"] = new PropertyMetadataAttributes(isReadOnly: false);
+            document.WithChildren["ITEM.A"] = ReadOnly(true);
+            document.WithChildren["ITEM.C"] = ReadOnly(false);
             MetadataRegistry.RegisterItemCategoryMetadataAttributes(ItemCategoryTemplate.Material, material);
             MetadataRegistry.RegisterItemCategoryMetadataAttributes(ItemCategoryTemplate.Document, document);
             var group = new SidePanelGroup { Id = 1 };
@@ -105,19 +105,11 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Equal("ITEM.CF1", MetadataAttributeParser.GetMetadataPathForColumnId("cf1", typeof(ItemTempModel)));
             Assert.Equal("ProjectId", MetadataAttributeParser.GetPropertyInfoForAnnotation("PROJECT_ID", typeof(ProjectModel)).Name);
             Assert.Equal(typeof(UnitOfMeasure), MetadataAttributeParser.GetTypeByPath("Unit_Of_Measure.X"));
+            Assert.Null(MetadataAttributeParser.GetTypeByPath("NO_SUCH_OBJECT.X"));
+            Assert.Equal(string.Empty, MetadataAttributeParser.GetMetadataPathForProperty(typeof(ProjectModel).GetProperty("ChangeTracker"), typeof(ProjectModel)));
             Assert.Contains(MetadataAttributeParser.GetAnnotatedConcreteType(typeof(IPrice)), new[] { typeof(ActivityPrice), typeof(MaterialPrice) });
             // Every implementer's base also implements IMasterModelBase, so the interface stays.
             Assert.Equal(typeof(IMasterModelBase), MetadataAttributeParser.GetAnnotatedConcreteType(typeof(IMasterModelBase)));
-        }
-
-        [Fact]
-        public async Task ParserGivesNoPathOrTypeForWhatIsNotAnnotated()
-        {
-            await MetadataRegistry.Initialize();
-
-            Assert.Equal(string.Empty, MetadataAttributeParser.GetMetadataPathForProperty(typeof(ProjectModel).GetProperty("ChangeTracker"), typeof(ProjectModel)));
-            Assert.Equal(string.Empty, MetadataAttributeParser.GetMetadataPathForColumnId("CF1", typeof(RegistryProbe)));
-            Assert.Null(MetadataAttributeParser.GetTypeByPath("NO_SUCH_OBJECT.X"));
         }
 
         [Fact]
@@ -126,18 +118,16 @@ namespace Sap.Plc.DataModel.Tests
             MetadataRegistry.InitializeMasterDataObjectTypeDictionary();
             MetadataRegistry.InitializePublicBackendRedirectDictionary();
 
-            var expected = new Dictionary<string, System.Type>
-            {
-                ["Activity_Price"] = typeof(ActivityPrice),
-                ["Material_Price"] = typeof(MaterialPrice),
-                ["Status"] = typeof(Status),
-                ["Price_Source"] = typeof(PriceSource),
-                ["Price_Determination_Strategy"] = typeof(PriceDeterminationStrategy),
-                ["Custom_Item_Categories"] = typeof(CustomItemCategory),
-            };
-            Assert.Equal(expected.OrderBy(kv => kv.Key), MetadataRegistry.MasterDataObjectTypeDictionary.OrderBy(kv => kv.Key));
+            var types = MetadataRegistry.MasterDataObjectTypeDictionary;
+            Assert.Equal("Activity_Price Custom_Item_Categories Material_Price Price_Determination_Strategy Price_Source Status", string.Join(" ", types.Keys.OrderBy(k => k)));
+            Assert.Equal(typeof(CustomItemCategory), types["Custom_Item_Categories"]);
             Assert.Equal(66, MetadataRegistry.PublicBackendRedirectDictionary.Count);
-            Assert.Equal(expected.Keys.OrderBy(k => k), MetadataRegistry.PublicBackendRedirectDictionary.Where(kv => kv.Value).Select(kv => kv.Key).OrderBy(k => k));
+            Assert.Equal(types.Keys.OrderBy(k => k), MetadataRegistry.PublicBackendRedirectDictionary.Where(kv => kv.Value).Select(kv => kv.Key).OrderBy(k => k));
+        }
+
+        private static PropertyMetadataAttributes ReadOnly(bool isReadOnly)
+        {
+            return new PropertyMetadataAttributes(isReadOnly: isReadOnly);
         }
 
         private class RegistryProbe

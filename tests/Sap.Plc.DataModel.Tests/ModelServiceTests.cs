@@ -93,16 +93,17 @@ namespace Sap.Plc.DataModel.Tests
         public void ValidateGivesNoEntryForGoodValuesAndOneCodePerFault()
         {
             var project = this.service.CreateExistingProject("P1");
+            ValidationInfoCode Code(object value, string name) => this.service.Validate(project, value, name).Single().ValidationInfoCode;
 
             Assert.Empty(this.service.Validate(project, "Short", nameof(ProjectModel.ProjectName)));
             Assert.Empty(this.service.Validate(project, -5L, "CF_INT", isCustom: true));
-            Assert.Equal(ValidationInfoCode.MissingMandatoryEntry, this.service.Validate(project, "  ", nameof(ProjectModel.ProjectName)).Single().ValidationInfoCode);
-            Assert.Equal(ValidationInfoCode.RangeError, this.service.Validate(project, "Much too long", nameof(ProjectModel.ProjectName)).Single().ValidationInfoCode);
-            Assert.Equal(ValidationInfoCode.RangeError, this.service.Validate(project, 1234.5m, nameof(ProjectModel.SalesPrice)).Single().ValidationInfoCode);
-            Assert.Equal(ValidationInfoCode.RangeError, this.service.Validate(project, 1.234m, nameof(ProjectModel.SalesPrice)).Single().ValidationInfoCode);
-            Assert.Equal(ValidationInfoCode.SyntacticError, this.service.Validate(project, 5, nameof(ProjectModel.SalesPrice)).Single().ValidationInfoCode);
-            Assert.Equal(ValidationInfoCode.SemanticError, this.service.Validate(project, new DateTime(2020, 1, 1, 10, 0, 0), nameof(ProjectModel.StartOfProject)).Single().ValidationInfoCode);
-            Assert.Equal(ValidationInfoCode.MissingMetadata, this.service.Validate(project, "x", nameof(ProjectModel.Comment)).Single().ValidationInfoCode);
+            Assert.Equal(ValidationInfoCode.MissingMandatoryEntry, Code("  ", nameof(ProjectModel.ProjectName)));
+            Assert.Equal(ValidationInfoCode.RangeError, Code("Much too long", nameof(ProjectModel.ProjectName)));
+            Assert.Equal(ValidationInfoCode.RangeError, Code(1234.5m, nameof(ProjectModel.SalesPrice)));
+            Assert.Equal(ValidationInfoCode.RangeError, Code(1.234m, nameof(ProjectModel.SalesPrice)));
+            Assert.Equal(ValidationInfoCode.SyntacticError, Code(5, nameof(ProjectModel.SalesPrice)));
+            Assert.Equal(ValidationInfoCode.SemanticError, Code(new DateTime(2020, 1, 1, 10, 0, 0), nameof(ProjectModel.StartOfProject)));
+            Assert.Equal(ValidationInfoCode.MissingMetadata, Code("x", nameof(ProjectModel.Comment)));
             // Read-only, non-transferable fields are not validated.
             Assert.Empty(this.service.Validate(project, "x", nameof(ProjectModel.SalesDocument)));
         }
