@@ -189,8 +189,8 @@ namespace Sap.Plc.DataModel.Services
                         // Accumulates with OR across all categories, so a single category with a
                         // formula on this field is enough to make the result true.
                         usesFormula = usesFormula ||
-                            categoryMetadata.WithChildren[dbPath].HasFormula ||
-                            categoryMetadata.WithoutChildren[dbPath].HasFormula;
+                            (categoryMetadata.WithChildren.TryGetValue(dbPath, out var withChildren) && withChildren.HasFormula) ||
+                            (categoryMetadata.WithoutChildren.TryGetValue(dbPath, out var withoutChildren) && withoutChildren.HasFormula);
                     }
                 }
             }

@@ -46,13 +46,12 @@ namespace Sap.Plc.DataModel.Transactional
                 IsEmpty = model.NumberOfVersions == 0
             };
 
-            // CurrentCalculationVersion is dereferenced without a null check, so building an entry
-            // throws when a calculation has no current version. The Update overload uses ?. for
-            // the same property.
+            // A calculation without a current version gets no current version id, as in the Update
+            // overload.
             cockpitItemModel.SetValues(customer: string.Empty,
                                        responsible: string.Empty,
                                        itemId: model.Project?.ProjectId,
-                                       currentVersionId: model.CurrentCalculationVersion.Id,
+                                       currentVersionId: model.CurrentCalculationVersion?.Id,
                                        hasVariantMatrix: default,
                                        isManual: default,
                                        isGenerated: default,
@@ -81,9 +80,8 @@ namespace Sap.Plc.DataModel.Transactional
                 IsEmpty = model.HasLifecycles != null ? !model.HasLifecycles.GetValueOrDefault() : true
             };
 
-            // The cost and quantity fields come from the root item, and each is null when there is
-            // no root item. CreatedBy and CreatedOn are read without ?. and throw when RootItem is
-            // null.
+            // The cost, quantity and creation fields come from the root item, and each is null when
+            // there is no root item.
             cockpitItemModel.SetValues(customer: model.Customer?.CustomerName,
                                        responsible: string.Empty,
                                        itemId: model.Calculation?.Project?.ProjectId,
@@ -97,8 +95,8 @@ namespace Sap.Plc.DataModel.Transactional
                                        isGenerated: model.VersionType.HasFlag(Enums.CalculationVersionType.GeneratedFromVariant),
                                        isFrozen: model.IsFrozen ?? default,
                                        status: model.Status?.Id,
-                                       createdBy: (model.RootItem as ItemBaseModel).CreatedBy,
-                                       createdOn: (model.RootItem as ItemBaseModel).CreatedOn,
+                                       createdBy: (model.RootItem as ItemBaseModel)?.CreatedBy,
+                                       createdOn: (model.RootItem as ItemBaseModel)?.CreatedOn,
                                        lastChangedBy: model.LastModifiedBy,
                                        lastChangedOn: model.LastModifiedOn);
 
@@ -199,8 +197,8 @@ namespace Sap.Plc.DataModel.Transactional
                             isGenerated: model.VersionType.HasFlag(Enums.CalculationVersionType.GeneratedFromVariant),
                             isFrozen: model.IsFrozen ?? default,
                             status: model.Status?.Id,
-                            createdBy: (model.RootItem as ItemBaseModel).CreatedBy,
-                            createdOn: (model.RootItem as ItemBaseModel).CreatedOn,
+                            createdBy: (model.RootItem as ItemBaseModel)?.CreatedBy,
+                            createdOn: (model.RootItem as ItemBaseModel)?.CreatedOn,
                             lastChangedBy: model.LastModifiedBy,
                             lastChangedOn: model.LastModifiedOn);
 
