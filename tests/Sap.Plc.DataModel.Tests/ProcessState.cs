@@ -1,3 +1,5 @@
+using System.Globalization;
+using System.Runtime.CompilerServices;
 using Xunit;
 
 namespace Sap.Plc.DataModel.Tests
@@ -10,5 +12,15 @@ namespace Sap.Plc.DataModel.Tests
     public class ProcessState
     {
         public const string Name = "Process-wide state";
+
+        /// <summary>
+        /// As a caller does first, the tests run under a named UI culture: master data texts are
+        /// kept per UI culture, and the invariant culture has no name for them.
+        /// </summary>
+        [ModuleInitializer]
+        internal static void SetUiCulture()
+        {
+            CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.GetCultureInfo("en-US");
+        }
     }
 }

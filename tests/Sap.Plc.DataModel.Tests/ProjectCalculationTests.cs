@@ -109,7 +109,7 @@ namespace Sap.Plc.DataModel.Tests
             var calculation = CalculationOfProject(out var project);
             var usd = new Currency("USD");
 
-            var fromProject = new CalculationVersionTempModel(new CalculationVersionTempModelService(), calculation);
+            var fromProject = new CalculationVersionTempModel(new CalculationVersionTempModelService(), calculation, materialStrategy: null);
             var withCurrency = new CalculationVersionTempModel(new CalculationVersionTempModelService(), calculation, usd);
 
             Assert.True(fromProject.Id == -1 && fromProject.IsDirty && fromProject.IsWritable);
@@ -119,7 +119,7 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Same(project.MaterialPriceDeterminationStrategy, fromProject.MaterialPriceStrategy);
             Assert.Same(project.ExchangeRateType, fromProject.ExchangeRateType);
             Assert.Same(usd, withCurrency.ReportCurrency);
-            Assert.Throws<ArgumentNullException>(() => new CalculationVersionTempModel(new CalculationVersionTempModelService(), null));
+            Assert.Throws<ArgumentNullException>(() => new CalculationVersionTempModel(new CalculationVersionTempModelService(), null, materialStrategy: null));
         }
 
         private CalculationModel CalculationOfProject(out ProjectModel project)

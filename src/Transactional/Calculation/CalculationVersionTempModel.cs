@@ -65,7 +65,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         /// <param name="currency">
         /// The report currency of the base calculation.
         /// </param>
-        public CalculationVersionTempModel(CalculationVersionTempModelService modelService, CalculationModel calculation, Currency currency)
+        public CalculationVersionTempModel(CalculationVersionTempModelService modelService, CalculationModel calculation, Currency currency = null)
             : base(-1)
         {
             ModelService = modelService;
@@ -95,8 +95,9 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         public CalculationVersionTempModel(CalculationVersionTempModelService modelService, CalculationModel calculation, Currency currency = null, PriceDeterminationStrategy materialStrategy = null, PriceDeterminationStrategy activityStrategy = null)
             : base(-1)
         {
-            // A call with only the service and the calculation binds here, since the three-argument
-            // overload takes the currency without a default.
+            // This overload and the three-argument one both accept (service, calculation) or
+            // (service, calculation, currency); such calls are ambiguous and will not compile
+            // without naming the strategy arguments.
             ModelService = modelService;
             modelService.SetDefaults(this, calculation, currency, materialStrategy, activityStrategy);
         }

@@ -1,3 +1,0 @@
-namespace Sap.Plc.DataModel.Tests
-{
-}
