@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using Sap.Plc.DataModel.Enums;
 using Sap.Plc.DataModel.Master;
 using Sap.Plc.DataModel.Metadata;
@@ -30,7 +29,6 @@ namespace Sap.Plc.DataModel.Tests
             MetadataRegistry.Initialize().GetAwaiter().GetResult();
             MetadataRegistry.Clear();
             User.Current = "ANNA";
-            CultureInfo.CurrentUICulture = new CultureInfo("en-US");
             foreach (var template in new[] { ItemCategoryTemplate.Material, ItemCategoryTemplate.Process })
             {
                 var attributes = new ItemCategoryMetadataAttributes();

@@ -1,4 +1,3 @@
-using System.Globalization;
 using Sap.Plc.DataModel.Enums;
 using Sap.Plc.DataModel.Master;
 using Sap.Plc.DataModel.Master.Sheet;
@@ -23,7 +22,6 @@ namespace Sap.Plc.DataModel.Tests
             MetadataRegistry.Initialize().GetAwaiter().GetResult();
             MetadataRegistry.Clear();
             User.Current = "ANNA";
-            CultureInfo.CurrentUICulture = new CultureInfo("en-US");
             var project = new ProjectModelService().CreateExistingProject("P1");
             this.calculation = new CalculationModelService().CreateCalculation(project, 5);
             this.version = new CalculationVersionTempModel(new CalculationVersionTempModelService(), this.calculation, new Currency("EUR"));

@@ -5,7 +5,8 @@ using Sap.Plc.DataModel.Services;
 namespace Sap.Plc.DataModel.Tests
 {
     /// <summary>
-    /// Texts are keyed by UI culture and parsed annotations: run under en-US, registry initialized.
+    /// Texts are keyed by UI culture and parsed annotations: the registry is initialized, and a test
+    /// that switches the UI culture gets the previous one back.
     /// </summary>
     public abstract class MasterDataTestBase : IDisposable
     {
@@ -13,7 +14,6 @@ namespace Sap.Plc.DataModel.Tests
 
         protected MasterDataTestBase()
         {
-            CultureInfo.CurrentUICulture = new CultureInfo("en-US");
             MetadataRegistry.Clear();
             MetadataRegistry.Initialize().GetAwaiter().GetResult();
         }

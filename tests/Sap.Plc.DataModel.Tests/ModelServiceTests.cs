@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using Sap.Plc.DataModel.Master;
 using Sap.Plc.DataModel.Messages;
@@ -65,28 +64,18 @@ namespace Sap.Plc.DataModel.Tests
         [Fact]
         public void CustomDefaultsSetValuesAndTheDefaultUnit()
         {
-            // Unit names are read in the UI culture, which must name a language.
-            var culture = CultureInfo.CurrentUICulture;
-            CultureInfo.CurrentUICulture = new CultureInfo("en-US");
-            try
+            if (UnitOfMeasure.ObjectPool.GetObject("KG") == null)
             {
-                if (UnitOfMeasure.ObjectPool.GetObject("KG") == null)
-                {
-                    UnitOfMeasure.ObjectPool.AddObject("KG", new UnitOfMeasure("KG"));
-                }
-
-                var project = this.service.CreateExistingProject("P1");
-
-                this.service.InitializeCustomFieldValues(project);
-
-                Assert.Equal("abc", project.DynamicProperties["CF_TEXT"].GetValue());
-                Assert.Equal(2.5m, project.DynamicProperties["CF_QTY"].GetValue());
-                Assert.Same(UnitOfMeasure.ObjectPool.GetObject("KG"), project.DynamicProperties["CF_QTY"].ValueUoM);
+                UnitOfMeasure.ObjectPool.AddObject("KG", new UnitOfMeasure("KG"));
             }
-            finally
-            {
-                CultureInfo.CurrentUICulture = culture;
-            }
+
+            var project = this.service.CreateExistingProject("P1");
+
+            this.service.InitializeCustomFieldValues(project);
+
+            Assert.Equal("abc", project.DynamicProperties["CF_TEXT"].GetValue());
+            Assert.Equal(2.5m, project.DynamicProperties["CF_QTY"].GetValue());
+            Assert.Same(UnitOfMeasure.ObjectPool.GetObject("KG"), project.DynamicProperties["CF_QTY"].ValueUoM);
         }
 
         [Fact]
