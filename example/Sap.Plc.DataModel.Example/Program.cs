@@ -26,7 +26,7 @@ namespace Sap.Plc.DataModel.Example
             // 1. The metadata paths of the annotated model types, then the field metadata and
             //    attributes that the caller loaded (here: the project name, a mandatory string).
             MetadataRegistry.Initialize().GetAwaiter().GetResult();
-            var projectName = new PlcPropertyMetadata("PROJECT.PROJECT_NAME", "Project", "PROJECT_NAME",
+            var projectName = new PlcPropertyMetadata("ProjectName", "Project", "PROJECT_NAME",
                 semanticDataType: SemanticDataType.String, displayName: "Project Name");
             MetadataRegistry.RegisterPropertyMetadataForType(typeof(Transactional.ProjectModel),
                 new Dictionary<string, PlcPropertyMetadata> { ["PROJECT.PROJECT_NAME"] = projectName });

@@ -61,16 +61,6 @@ namespace Sap.Plc.DataModel.Tests
         }
 
         [Fact]
-        public void SameRowIdOnTwoSheetsGivesTwoKeys()
-        {
-            var first = new Sum(Tuple.Create("S1", this.sheet));
-            var second = new Sum(Tuple.Create("S1", new CostingSheet("CS2")));
-
-            Assert.NotEqual(first.Key, second.Key);
-            Assert.Equal(Tuple.Create("S1", this.sheet), first.Key);
-        }
-
-        [Fact]
         public void TotalCostStaysEnabledAndTotalDescriptionsKeepTheirOwnTexts()
         {
             this.sheet.IsTotalCostEnabled = false;

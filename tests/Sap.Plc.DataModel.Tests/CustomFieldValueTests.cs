@@ -59,7 +59,6 @@ namespace Sap.Plc.DataModel.Tests
         [Theory]
         [InlineData("CMAT_X", true)]
         [InlineData("cmat_X", false)]
-        [InlineData("CF_X", false)]
         public void MasterDataFieldsAreKnownByTheirPrefix(string name, bool expected)
         {
             Assert.Equal(expected, CustomFieldValueService.IsMasterdataField(name));

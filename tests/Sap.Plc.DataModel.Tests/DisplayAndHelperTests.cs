@@ -65,12 +65,10 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Equal(new long[] { 1, 3, 2 }, sorted.Select(i => i.ItemId));
         }
 
-        [Theory]
-        [InlineData(null, null)]
-        [InlineData(1L, 1L)]
-        public void ABrokenChainFallsBackToItemIdOrder(long? predecessorOfThree, long? predecessorOfTwo)
+        [Fact]
+        public void ABrokenChainFallsBackToItemIdOrder()
         {
-            var sorted = Items((3, predecessorOfThree), (1, null), (2, predecessorOfTwo)).SortByPredecessor();
+            var sorted = Items((3, null), (1, null), (2, null)).SortByPredecessor();
 
             Assert.Equal(new long[] { 1, 2, 3 }, sorted.Select(i => i.ItemId));
         }

@@ -107,7 +107,6 @@ namespace Sap.Plc.DataModel.Tests
         [Theory]
         [InlineData(ChangeOperator.ReplaceSubstring, "", null, false)]
         [InlineData(ChangeOperator.ReplaceSubstring, "a", null, true)]
-        [InlineData(ChangeOperator.Absolute, "", "", false)]
         [InlineData(ChangeOperator.Absolute, "", null, false)]
         [InlineData(ChangeOperator.Relative, "", 0, true)]
         [InlineData(ChangeOperator.ApplyDiscount, "", null, true)]

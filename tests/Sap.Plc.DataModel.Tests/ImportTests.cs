@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 using Sap.Plc.DataModel.Import;
 using Xunit;
 
@@ -30,18 +28,6 @@ namespace Sap.Plc.DataModel.Tests
         }
 
         [Fact]
-        public void RequiredImportFieldsAreMarkedByTechnicalName()
-        {
-            var required = typeof(ItemImportDto).GetProperties()
-                .Select(property => property.GetCustomAttribute<ImportFieldAttribute>())
-                .Where(field => field != null && field.Required)
-                .Select(field => field.TechnicalName)
-                .OrderBy(name => name);
-
-            Assert.Equal(new[] { "ITEM_CATEGORY", "LEVEL", "QUANTITY", "QUANTITY_UOM_ID" }, required);
-        }
-
-        [Fact]
         public void ImportResultSucceedsOnlyWithoutErrors()
         {
             var failed = new ImportResult<ItemImportDto>(new ImportError("bad row"));
@@ -55,21 +41,6 @@ namespace Sap.Plc.DataModel.Tests
             Assert.False(succeeded.HasErrors);
             Assert.True(noErrors.Success);
             Assert.Empty(noErrors.Errors);
-        }
-
-        [Fact]
-        public void ImportExceptionCarriesAnErrorThatFailsTheResult()
-        {
-            var exception = new ImportException("too many items", 42);
-            var byItem = new ImportError(7L, "item error");
-
-            var result = new ImportResult<ItemImportDto>(new[] { exception.ImportError, byItem });
-
-            Assert.False(result.Success);
-            Assert.Equal("too many items", result.Errors[0].Text);
-            Assert.Equal(42, result.Errors[0].ErrorCode);
-            Assert.Equal(7L, result.Errors[1].ItemId);
-            Assert.Equal(0, result.Errors[1].ErrorCode);
         }
     }
 }

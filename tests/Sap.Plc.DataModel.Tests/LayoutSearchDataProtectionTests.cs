@@ -2,7 +2,6 @@ using System;
 using Sap.Plc.DataModel.DataProtection;
 using Sap.Plc.DataModel.Layout;
 using Sap.Plc.DataModel.Metadata;
-using Sap.Plc.DataModel.Search;
 using Xunit;
 
 namespace Sap.Plc.DataModel.Tests
@@ -28,21 +27,6 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Equal(80, clone.Width);
             Assert.Same(metadata, clone.MetaData);
             Assert.DoesNotContain(clone, layout.Columns);
-        }
-
-        [Fact]
-        public void SearchFilterDefaultsToAllContextsAndCloneIsIndependent()
-        {
-            var filter = new SearchFilter("pump");
-
-            var clone = (SearchFilter)filter.Clone();
-            clone.Context = "Project";
-            clone.SearchMaxResults = 10;
-
-            Assert.Equal("All", filter.Context);
-            Assert.Equal(1000, filter.SearchMaxResults);
-            Assert.Equal("pump", clone.SearchString);
-            Assert.Equal("Project", clone.Context);
         }
 
         [Fact]

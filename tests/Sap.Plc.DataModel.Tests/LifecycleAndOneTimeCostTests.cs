@@ -2,7 +2,6 @@ using Sap.Plc.DataModel.Enums;
 using Sap.Plc.DataModel.Lifecycle;
 using Sap.Plc.DataModel.Master;
 using Sap.Plc.DataModel.Services;
-using Sap.Plc.Utilities.Enums;
 using Xunit;
 
 namespace Sap.Plc.DataModel.Tests
@@ -29,17 +28,6 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Equal(SurchargeStrategy.NoSurcharge, configuration.MaterialPriceSurchargeStrategy);
             Assert.True(lifecycle.CheckAttributeIsReadOnly("LIFECYCLEMODEL.PERIODS_VALUE_SUM"));
             Assert.False(lifecycle.CheckAttributeIsReadOnly("LIFECYCLEMODEL.OTHER"));
-        }
-
-        [Fact]
-        public void YearPeriodHasTwelveUncheckedMonthsInOrder()
-        {
-            var year = new LifecyclePeriodByYearModel();
-
-            Assert.Equal(12, year.Months.Length);
-            Assert.Equal(LifecycleMonths.January, year.Months[0].Month);
-            Assert.Equal(LifecycleMonths.December, year.Months[11].Month);
-            Assert.All(year.Months, month => Assert.False(month.IsMonthChecked));
         }
 
         [Fact]

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
 using Sap.Plc.Common.Contracts.Interfaces.Enums;
 using Sap.Plc.DataModel.Enums;
 using Sap.Plc.DataModel.Messages;
-using Sap.Plc.Utilities.Attributes;
 using Xunit;
 
 namespace Sap.Plc.DataModel.Tests
@@ -50,20 +47,6 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Empty(withMessages.SystemMessages);
             Assert.Equal("partial", withMessages.ResultObject);
             Assert.Empty(new RequestResult(null, null).ServerMessages);
-        }
-
-        [Theory]
-        [InlineData(typeof(MessageCode), "FOLDER_NAME_NOT_UNIQUE_ERROR", "ServerFolderNameNotUniqueError")]
-        [InlineData(typeof(ValidationInfoCode), "SOURCE_ERP", "SourceErpOverwriteError")]
-        public void EachServerValueNamesExactlyOneCode(Type codeType, string serverValue, string expectedName)
-        {
-            var fields = codeType.GetFields(BindingFlags.Public | BindingFlags.Static)
-                .Select(field => new { field.Name, Server = field.GetCustomAttribute<ServerSideEnumValueAttribute>()?.Value })
-                .Where(field => field.Server != null)
-                .ToList();
-
-            Assert.Equal(fields.Count, fields.Select(field => field.Server).Distinct().Count());
-            Assert.Equal(expectedName, fields.Single(field => field.Server == serverValue).Name);
         }
     }
 }

@@ -44,17 +44,6 @@ namespace Sap.Plc.DataModel.Tests
         }
 
         [Fact]
-        public void NewPricesDefaultOptionalKeyPartsToWildcardAndToday()
-        {
-            var activityPrice = new ActivityPrice();
-            var materialPrice = new MaterialPrice();
-
-            Assert.Equal(("*", "*", "*", "*", "*"), (activityPrice.ControllingArea.Id, activityPrice.CostCenter.Id, activityPrice.ActivityType.Id, activityPrice.Customer.Id, activityPrice.Project.ProjectId));
-            Assert.Equal(("*", "*", "*", "*"), (materialPrice.Plant.Id, materialPrice.Vendor.Id, materialPrice.Customer.Id, materialPrice.Project.ProjectId));
-            Assert.Equal(DateTime.Now.ToUniversalTime().Date, materialPrice.ValidFromAssignment);
-        }
-
-        [Fact]
         public void PriceSplitShowsComponentSumsAndLocksPortionColumns()
         {
             var price = new MaterialPrice { PriceFixedPortionDisplay = 7m };

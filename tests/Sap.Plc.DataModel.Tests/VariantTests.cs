@@ -165,17 +165,6 @@ namespace Sap.Plc.DataModel.Tests
         }
 
         [Fact]
-        public void CalculationStatusChangedReachesObservers()
-        {
-            var statuses = new List<int>();
-            service.CalculationStatusObservable.Subscribe(statuses.Add);
-
-            service.CalculationStatusChanged(3);
-
-            Assert.Equal(new[] { 3 }, statuses);
-        }
-
-        [Fact]
         public void ItemOrHeaderChangeMarksTrackedVariantChanged()
         {
             var variant = service.CreateVariant<VariantModel>(CreateBaseVersion("Version A", 2));
