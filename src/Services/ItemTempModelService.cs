@@ -730,9 +730,9 @@ namespace Sap.Plc.DataModel.Services
                     if (!item.MetadataAttributes[metadataPath].IsReadOnly)
                     {
                         var oldValue = customFieldValue.GetValue();
-                        // The indexer throws if the old category's validity map has no entry for
-                        // this path while tracking is on.
-                        var newManualValue = this.DetermineManualValue(isDirectMasterDataRepresentant, isVisibleForNewCategory, isRolledUpValue, item.IsAssembly, item.MetadataAttributes[metadataPath].DefaultValue, oldValue, validForOldCategory?[metadataPath]);
+                        // Null when the old category's validity map has no entry for this path.
+                        bool? isValidForOldCategory = validForOldCategory != null && validForOldCategory.TryGetValue(metadataPath, out var isValid) ? isValid : null;
+                        var newManualValue = this.DetermineManualValue(isDirectMasterDataRepresentant, isVisibleForNewCategory, isRolledUpValue, item.IsAssembly, item.MetadataAttributes[metadataPath].DefaultValue, oldValue, isValidForOldCategory);
                         customFieldValueService.SetCustomFieldValueManual(customFieldValue, newManualValue, item.Metadata[metadataPath], item.UnitOfMeasures, item.Currencies);
                         UpdateCustomFieldComponentInDictionary(customFieldValue, changedValues, CustomFieldComponent.Value, oldValue, customFieldValue.GetValue());
 
@@ -743,7 +743,7 @@ namespace Sap.Plc.DataModel.Services
                                 case PropertyType.UoM:
                                     var defaultUoM = ModelService.GetDefaultUnit<UnitOfMeasure>(item, uomOrCurrencyReference);
                                     var oldUoMValue = customFieldValue.ValueUoM;
-                                    var newUoMValue = this.DetermineUoMValue(isDirectMasterDataRepresentant, isVisibleForNewCategory, defaultUoM, oldUoMValue, validForOldCategory?[metadataPath]);
+                                    var newUoMValue = this.DetermineUoMValue(isDirectMasterDataRepresentant, isVisibleForNewCategory, defaultUoM, oldUoMValue, isValidForOldCategory);
                                     // A null result leaves the existing unit in place, so a
                                     // missing default never clears a unit.
                                     if (newUoMValue != null)
@@ -756,7 +756,7 @@ namespace Sap.Plc.DataModel.Services
                                 case PropertyType.Currency:
                                     var defaultCurrency = item.CalculationVersion?.ReportCurrency;
                                     var currentCurrencyValue = customFieldValue.ValueCurrency;
-                                    var newCurrencyValue = this.DetermineCurrencyValue(isDirectMasterDataRepresentant, isVisibleForNewCategory, defaultCurrency, currentCurrencyValue, validForOldCategory?[metadataPath]);
+                                    var newCurrencyValue = this.DetermineCurrencyValue(isDirectMasterDataRepresentant, isVisibleForNewCategory, defaultCurrency, currentCurrencyValue, isValidForOldCategory);
                                     // As with units, a null currency never overwrites the existing
                                     // one.
                                     if (newCurrencyValue != null)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Sap.Plc.DataModel.Enums;
 using Sap.Plc.DataModel.Master;
 using Sap.Plc.DataModel.Metadata;
@@ -112,6 +113,35 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Same(MetadataRegistry.GetItemCategoryMetadataAttributes(ItemCategoryTemplate.Process).WithoutChildren, this.second.MetadataAttributes);
             Assert.Equal(3m, this.second.Quantity);
             Assert.Contains(restore.Item1, change => change.Key.Name == nameof(ItemTempModel.Quantity) && 1m.Equals(change.Value));
+        }
+
+        [Fact]
+        public void ChangeItemCategoryGivesACustomFieldUnknownToTheOldCategoryItsNewDefault()
+        {
+            const string WeightPath = "ITEM.CUST_WEIGHT";
+            MetadataRegistry.RegisterPropertyMetadataForType(typeof(ItemTempModel), new Dictionary<string, PlcPropertyMetadata>
+            {
+                [WeightPath] = new PlcPropertyMetadata("", businessObject: "Item", columnId: "CUST_WEIGHT", isCustom: true, semanticDataType: SemanticDataType.Decimal)
+            });
+            MetadataRegistry.RegisterItemCategoryMetadataAttributes(ItemCategoryTemplate.TextItem, new ItemCategoryMetadataAttributes());
+            MetadataRegistry.GetItemCategoryMetadataAttributes(ItemCategoryTemplate.Material).WithoutChildren
+                .Add(WeightPath, new PropertyMetadataAttributes((int)ItemCategoryTemplate.Material, isVisible: true, isReadOnly: false, defaultValue: "2.5"));
+            try
+            {
+                var text = new ItemTempModel(Category("I5_TXT", ItemCategoryTemplate.TextItem), this.version);
+                this.root.ChildItems.Add(text);
+                var weight = text.DynamicProperties["CUST_WEIGHT"];
+                weight.SetValue(7m);
+
+                var restore = text.ChangeItemCategory(this.material);
+
+                Assert.Equal(2.5m, weight.GetValue());
+                Assert.Equal(7m, restore.Item2[weight][CustomFieldComponent.Value]);
+            }
+            finally
+            {
+                MetadataRegistry.Clear();
+            }
         }
 
         [Fact]
