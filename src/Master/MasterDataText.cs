@@ -42,7 +42,9 @@ namespace Sap.Plc.DataModel.Master
             {
                 if (property.Value != null)
                 { 
-                    this.properties.Add(new ObservableProperty<string>(property.Key, property.Value.ToString()));
+                    var observableProperty = new ObservableProperty<string>(property.Key, property.Value.ToString());
+                    observableProperty.PropertyChanged += this.OnPropertyChanged;
+                    this.properties.Add(observableProperty);
                 }
             } 
         }

@@ -128,12 +128,15 @@ namespace Sap.Plc.DataModel.Master
         }
 
         /// <summary>
-        /// Only adds entries; sources removed from the pool stay in the typed lists.
+        /// Re-syncs both typed lists: missing entries are added, entries gone from the pool are
+        /// removed.
         /// </summary>
         private static void ObjectPoolOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             MaterialPriceSourcesObjectPool.AddRange(ObjectPool.Values.Where(priceSource => priceSource.PriceSourceType == SourceType.Material && !MaterialPriceSourcesObjectPool.Contains(priceSource)));
             ActivityPriceSourcesObjectPool.AddRange(ObjectPool.Values.Where(priceSource => priceSource.PriceSourceType == SourceType.Activity && !ActivityPriceSourcesObjectPool.Contains(priceSource)));
+            MaterialPriceSourcesObjectPool.RemoveRange(MaterialPriceSourcesObjectPool.Where(priceSource => !ObjectPool.Values.Contains(priceSource)).ToList());
+            ActivityPriceSourcesObjectPool.RemoveRange(ActivityPriceSourcesObjectPool.Where(priceSource => !ObjectPool.Values.Contains(priceSource)).ToList());
         }
 
         public PriceSource(SourceType sourceType)

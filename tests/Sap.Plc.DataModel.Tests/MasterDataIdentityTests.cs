@@ -103,6 +103,20 @@ namespace Sap.Plc.DataModel.Tests
         }
 
         [Fact]
+        public void TextsLoadedBySetValuesReportEdits()
+        {
+            var text = new MasterDataText("EN-US");
+            text.SetValues(new Dictionary<string, object> { ["MATERIAL_DESCRIPTION"] = "Bolt", ["NOTE"] = "x" });
+            var textChanges = new List<MasterDataTextEventArgs>();
+            text.TextChanged += (sender, e) => textChanges.Add(e);
+
+            text["MATERIAL_DESCRIPTION"].Value = "Screw";
+
+            var change = Assert.Single(textChanges);
+            Assert.Equal(("MATERIAL_DESCRIPTION", "Bolt", "Screw"), (change.Field, change.OldValue, change.NewValue));
+        }
+
+        [Fact]
         public void MultiLanguagePropertiesAreReadFromAnnotations()
         {
             Assert.Equal(new[] { "CURRENCY_CODE", "CURRENCY_DESCRIPTION" }, MasterDataHelper.GetMultiLanguageProperties(typeof(Currency)));

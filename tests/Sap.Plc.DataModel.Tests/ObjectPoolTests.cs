@@ -23,6 +23,7 @@ namespace Sap.Plc.DataModel.Tests
                 new PriceSource(Tuple.Create("PS_B", SourceType.Material)),
             });
             var pooledA = PriceSource.ObjectPool.GetObject(Tuple.Create("PS_A", SourceType.Material));
+            var pooledB = PriceSource.ObjectPool.GetObject(Tuple.Create("PS_B", SourceType.Material));
 
             PriceSource.StoreModelInstances(new List<PriceSource>
             {
@@ -35,6 +36,7 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Equal("new", pooledA.Description);
             Assert.Equal(new[] { "PS_A", "PS_C" }, PriceSource.ObjectPool.Values.Select(v => v.Id).OrderBy(id => id));
             Assert.Contains(pooledA, PriceSource.MaterialPriceSourcesObjectPool);
+            Assert.DoesNotContain(pooledB, PriceSource.MaterialPriceSourcesObjectPool);
         }
 
         [Fact]
