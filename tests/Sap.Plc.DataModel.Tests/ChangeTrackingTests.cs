@@ -118,15 +118,20 @@ namespace Sap.Plc.DataModel.Tests
         {
             var project = CreateProject("Old");
             project.ResetHasChanges();
+            var customField = new CustomFieldValue<decimal?>("CPR_RISK", 1m);
             var tracker = project.ChangeTracker;
+            tracker.AnalyzeCustomFields(new ICustomFieldValue[] { customField });
             tracker.StartTrackingChanges();
             project.ProjectName = "New";
             project.SalesPrice = 12m;
+            customField.Value = 12.5m;
+            customField.ValueIsManual = true;
 
             tracker.SetInitialValuesOnEntity();
 
             Assert.Equal("Old", project.ProjectName);
             Assert.Null(project.SalesPrice);
+            Assert.Equal((1m, (bool?)null), (customField.Value, customField.ValueIsManual));
             Assert.False(project.HasChanges);
             Assert.False(tracker.HasChanges);
             project.ProjectName = "Again";
@@ -137,15 +142,20 @@ namespace Sap.Plc.DataModel.Tests
         public void SetTrackedValuesReappliesTrackedValues()
         {
             var project = CreateProject("Old");
+            var customField = new CustomFieldValue<decimal?>("CPR_RISK", 1m);
             var tracker = project.ChangeTracker;
+            tracker.AnalyzeCustomFields(new ICustomFieldValue[] { customField });
             tracker.StartTrackingChanges();
             project.ProjectName = "Tracked";
+            customField.Value = 12.5m;
             tracker.StopTrackingChanges();
             project.ProjectName = "Overwritten";
+            customField.Value = 3m;
 
             tracker.SetTrackedValuesOnEntity();
 
             Assert.Equal("Tracked", project.ProjectName);
+            Assert.Equal(12.5m, customField.Value);
             Assert.False(tracker.HasChanges);
             Assert.Equal(ModelEntityState.Unchanged, tracker.ModelEntityState);
         }

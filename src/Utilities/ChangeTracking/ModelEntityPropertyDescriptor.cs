@@ -1,4 +1,5 @@
 using Sap.Plc.DataModel.Enums;
+using Sap.Plc.DataModel.Master;
 using Sap.Plc.DataModel.Metadata;
 using Sap.Plc.DataModel.Services;
 using System;
@@ -17,6 +18,8 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
 
         private readonly Dictionary<CustomFieldComponent, object> changedCustomFieldComponents;
 
+        private readonly Dictionary<CustomFieldComponent, object> initialCustomFieldComponents;
+
         public ModelEntityPropertyDescriptor(PropertyInfo property)
         {
             Property = property;
@@ -34,6 +37,13 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
             Name = customField.FieldName;
             propertyChangedNames.Add(Name);
             Value = GetValueFromCustomFieldInstance(customField);
+            initialCustomFieldComponents = new Dictionary<CustomFieldComponent, object>
+            {
+                [CustomFieldComponent.Value] = customField.GetValue(),
+                [CustomFieldComponent.ValueIsManual] = customField.ValueIsManual,
+                [CustomFieldComponent.ValueUoM] = customField.ValueUoM,
+                [CustomFieldComponent.ValueCurrency] = customField.ValueCurrency
+            };
         }
 
         private ModelEntityPropertyDescriptor(ModelEntityPropertyDescriptor descriptor, object currentValue)
@@ -50,6 +60,7 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
         private ModelEntityPropertyDescriptor(ModelEntityPropertyDescriptor descriptor, CustomFieldComponent changedComponent, ICustomFieldValue changedValue)
         {
             changedCustomFieldComponents = descriptor.changedCustomFieldComponents;
+            initialCustomFieldComponents = descriptor.initialCustomFieldComponents;
 
             switch (changedComponent)
             {
@@ -93,6 +104,14 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
             get
             {
                 return new ReadOnlyCollection<Tuple<CustomFieldComponent, object>>(changedCustomFieldComponents.Select(pair => Tuple.Create(pair.Key, pair.Value)).ToList());
+            }
+        }
+
+        internal IEnumerable<Tuple<CustomFieldComponent, object>> InitialCustomFieldComponents
+        {
+            get
+            {
+                return changedCustomFieldComponents.Keys.Select(component => Tuple.Create(component, initialCustomFieldComponents[component])).ToList();
             }
         }
 
@@ -161,6 +180,25 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
         public ModelEntityPropertyDescriptor WithOldValueOfInstance(object instance, object initialValue, object currentValue)
         {
             return new ModelEntityPropertyDescriptor(this, initialValue, currentValue);
+        }
+
+        internal void SetCustomFieldComponent(CustomFieldComponent component, object value)
+        {
+            switch (component)
+            {
+                case CustomFieldComponent.Value:
+                    customField.SetValue(value);
+                    break;
+                case CustomFieldComponent.ValueIsManual:
+                    customField.ValueIsManual = (bool?) value;
+                    break;
+                case CustomFieldComponent.ValueUoM:
+                    customField.ValueUoM = (UnitOfMeasure) value;
+                    break;
+                case CustomFieldComponent.ValueCurrency:
+                    customField.ValueCurrency = (Currency) value;
+                    break;
+            }
         }
 
         private void AnalyzeAttributes(PropertyInfo property)
