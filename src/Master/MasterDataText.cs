@@ -42,9 +42,7 @@ namespace Sap.Plc.DataModel.Master
             {
                 if (property.Value != null)
                 { 
-                    var observableProperty = new ObservableProperty<string>(property.Key, property.Value.ToString());
-                    observableProperty.PropertyChanged += this.OnPropertyChanged;
-                    this.properties.Add(observableProperty);
+                    this.AddProperty(property.Key, property.Value.ToString());
                 }
             } 
         }
@@ -80,15 +78,21 @@ namespace Sap.Plc.DataModel.Master
                 {
                     // A missing name is created on first access with an empty value. Reading an
                     // unknown property therefore adds it and subscribes it to change reporting.
-                    property = new ObservableProperty<string>(propertyName, string.Empty);
-                    property.PropertyChanged += this.OnPropertyChanged;
-                    this.properties.Add(property);
+                    property = this.AddProperty(propertyName, string.Empty);
                 }
                 return property;
             }
         }
 
         public event EventHandler<MasterDataTextEventArgs> TextChanged;
+
+        private IObservableProperty<string> AddProperty(string name, string value)
+        {
+            var property = new ObservableProperty<string>(name, value);
+            property.PropertyChanged += this.OnPropertyChanged;
+            this.properties.Add(property);
+            return property;
+        }
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
