@@ -80,12 +80,22 @@ namespace Sap.Plc.DataModel.Tests
         public void ClearForgetsChangesAndStopEndsTracking()
         {
             var project = CreateProject("Old");
+            var customField = new CustomFieldValue<decimal?>("CPR_RISK", 1m);
             var tracker = project.ChangeTracker;
+            tracker.AnalyzeCustomFields(new ICustomFieldValue[] { customField });
             tracker.StartTrackingChanges();
             project.ProjectName = "New";
+            customField.Value = 12.5m;
 
             tracker.ClearTrackedChanges();
             Assert.Equal(ModelEntityState.Unchanged, tracker.ModelEntityState);
+
+            customField.ValueIsManual = true;
+            project.ProjectName = "B";
+            var changedField = tracker.ChangedProperties.Single(descriptor => descriptor.IsCustomField);
+            Assert.Equal(CustomFieldComponent.ValueIsManual, Assert.Single(changedField.ChangedCustomFieldComponents).Item1);
+            tracker.SetInitialValuesOnEntity();
+            Assert.Equal(("New", 12.5m, (bool?)null), (project.ProjectName, customField.Value, customField.ValueIsManual));
 
             tracker.StopTrackingChanges();
             project.ProjectName = "Later";

@@ -125,6 +125,8 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
             lock (lockObject)
             {
                 changedProperties = new Dictionary<string, ModelEntityPropertyDescriptor>();
+
+                BuildCustomFieldPropertyDescriptors(dynamicProperties.Values.Select(tuple => tuple.Item1).ToList());
             }
         }
 
