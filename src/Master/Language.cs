@@ -67,8 +67,8 @@ public class Language : PooledMasterModel<string, Language>
 
   public override string GetKeyDescription()
   {
-    // Uses Id rather than Code.
-    return Resource.XFLD_SidePanel_DisplayName_Language + " " + this.Id;
+    // Uses Code, the key; Id is never set.
+    return Resource.XFLD_SidePanel_DisplayName_Language + " " + this.Code;
   }
 
   protected override void UpdateFromInstance(Language instance)

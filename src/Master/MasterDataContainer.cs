@@ -612,10 +612,9 @@ namespace Sap.Plc.DataModel.Master
                 }
 
                 // The constructor is invoked with the original key object rather than keyStr, so
-                // the key must already have the constructor's key type. The new instance is built
-                // before the flags are checked and is simply dropped when neither allowCreate nor
-                // allowTemporary is set.
-                obj = this.constructor.Invoke(new[] { key }) as MasterModelBase;
+                // the key must already have the constructor's key type. A pure lookup (neither
+                // allowCreate nor allowTemporary) builds nothing and returns null on a miss.
+                obj = allowCreate || allowTemporary ? this.constructor.Invoke(new[] { key }) as MasterModelBase : null;
                 
                 if (allowCreate)
                 {

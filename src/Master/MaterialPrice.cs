@@ -409,8 +409,8 @@ namespace Sap.Plc.DataModel.Master
 		/// <summary>
 		/// Display price columns are read-only while the split is active, the split flag is
 		/// read-only for a wildcard controlling area, and the preferred vendor flag is read-only
-		/// for a wildcard vendor or a missing material or price source. Column ids are compared as
-		/// "BUSINESSOBJECT.ANNOTATION" in upper case.
+		/// for a missing or wildcard vendor or a missing material or price source. Column ids are
+		/// compared as "BUSINESSOBJECT.ANNOTATION" in upper case.
 		/// </summary>
 		public override bool CheckAttributeIsReadOnly(string columnId)
 		{
@@ -426,7 +426,7 @@ namespace Sap.Plc.DataModel.Master
 			}
 
 			return ((columnId == (this.GetBusinessObjectName() + "." + MetadataAttributeParser.GetAnnotationForProperty(this.GetType(), nameof(this.PreferredVendor))).ToUpper())
-					&& ((this.Vendor.Id == "*") || (this.Material == null) || (this.PriceSource == null)));
+					&& ((this.Vendor == null) || (this.Vendor.Id == "*") || (this.Material == null) || (this.PriceSource == null)));
 		}
 
 		#endregion method

@@ -171,16 +171,23 @@ namespace Sap.Plc.DataModel.Master
         }
 
         /// <summary>
-        /// Only the price source list is replaced here; the specific priority sequence keeps its
-        /// current rules.
+        /// Takes the vendor filters, the price source list and the specific priority sequence of
+        /// the incoming instance.
         /// </summary>
         protected override void UpdateFromInstance(PriceDeterminationStrategy instance)
         {
             base.UpdateFromInstance(instance);
-            // Cleared before refilling so the list ends up holding exactly the sources of the
-            // incoming instance, without duplicates.
+            this.IsVendorGenericFilter = instance.isVendorGenericFilter;
+            this.IsVendorValueFilter = instance.isVendorValueFilter;
+            // Cleared before refilling so the lists end up holding exactly the sources and rules
+            // of the incoming instance, without duplicates. They are copied first, so storing the
+            // pooled instance itself again keeps them.
+            var sources = instance.DeterminationSequence.ToList();
+            var rules = instance.SpecificPrioritySequence.ToList();
             this.DeterminationSequence.Clear();
-            this.DeterminationSequence.AddRange(instance.DeterminationSequence);
+            this.DeterminationSequence.AddRange(sources);
+            this.SpecificPrioritySequence.Clear();
+            this.SpecificPrioritySequence.AddRange(rules);
         }
 
         public static ObservableCollection<PriceDeterminationStrategy> MaterialObjectPool { get; }

@@ -59,6 +59,7 @@ namespace Sap.Plc.DataModel.Tests
             Assert.NotSame(wildcard, container.GetObject<Plant>("*", allowCreate: true));
             Assert.Equal(ObjectType.Temporary, temporary.ObjectType);
             Assert.Null(container.GetObject<Plant>("T1"));
+            Assert.Null(container.GetObject<Plant>(2000));
             Assert.Equal(new[] { "1000" }, container.ToList<Plant>().Select(p => p.Id));
         }
 

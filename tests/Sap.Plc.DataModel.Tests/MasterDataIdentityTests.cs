@@ -24,6 +24,7 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Equal(ObjectType.Wildcard, Assert.IsType<Plant>(wildcard).ObjectType);
             Assert.Equal("1000", identified.GetKey());
             Assert.Equal("Plant", identified.GetBusinessObjectName());
+            Assert.Equal(Resource.XFLD_SidePanel_DisplayName_Language + " EN", new Language("EN").GetKeyDescription());
             Assert.Throws<ArgumentException>(() => MasterModelBase.Create(typeof(string), ObjectType.Normal));
             Assert.Throws<ArgumentException>(() => IdentifieableMasterModelBase<string>.Create(typeof(ControllingArea), ObjectType.Normal, "1000"));
         }

@@ -44,6 +44,7 @@ namespace Sap.Plc.DataModel.Tests
         {
             var material = new PriceDeterminationStrategy(Tuple.Create("PDS_M", SourceType.Material));
             var activity = new PriceDeterminationStrategy(Tuple.Create("PDS_A", SourceType.Activity));
+            material.DeterminationSequence.Add(new PriceSource(Tuple.Create("PS_A", SourceType.Material)));
             PriceDeterminationStrategy.StoreModelInstances(new List<PriceDeterminationStrategy> { material, activity });
 
             Assert.Contains(material, PriceDeterminationStrategy.MaterialObjectPool);
@@ -53,6 +54,21 @@ namespace Sap.Plc.DataModel.Tests
             PriceDeterminationStrategy.StoreModelInstances(new List<PriceDeterminationStrategy> { material });
 
             Assert.DoesNotContain(activity, PriceDeterminationStrategy.ActivityObjectPool);
+            Assert.Single(material.DeterminationSequence);
+        }
+
+        [Fact]
+        public void ReloadedStrategyTakesTheNewRulesAndVendorFilters()
+        {
+            var pooled = new PriceDeterminationStrategy(Tuple.Create("PDS_R", SourceType.Material));
+            PriceDeterminationStrategy.StoreModelInstances(new List<PriceDeterminationStrategy> { pooled });
+            var reloaded = new PriceDeterminationStrategy(Tuple.Create("PDS_R", SourceType.Material)) { IsVendorGenericFilter = true };
+            reloaded.SpecificPrioritySequence.Add(SpecificPriceRule.CreateSpecificPriceRule(SpecificRuleCode.NEW, SourceType.Material, 1, "PDS_R"));
+
+            PriceDeterminationStrategy.StoreModelInstances(new List<PriceDeterminationStrategy> { reloaded });
+
+            Assert.Equal(reloaded.SpecificPrioritySequence, pooled.SpecificPrioritySequence);
+            Assert.True(pooled.IsVendorGenericFilter);
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using Sap.Plc.Common.Contracts.Interfaces.Eventing;
 using Sap.Plc.DataModel.Enums;
 using Sap.Plc.DataModel.Master;
+using Sap.Plc.DataModel.Transactional;
 using Xunit;
 
 namespace Sap.Plc.DataModel.Tests
@@ -58,6 +59,14 @@ namespace Sap.Plc.DataModel.Tests
             Assert.True(price.CheckAttributeIsReadOnly("MATERIAL_PRICE.PRICE_FIXED_PORTION"));
             price.IsPriceSplitActive = false;
             Assert.Equal(7m, price.PriceFixedPortionDisplay);
+        }
+
+        [Fact]
+        public void PreferredVendorIsReadOnlyWithoutVendor()
+        {
+            var price = new MaterialPrice(Tuple.Create(new PriceSource(), new Material("M1"), new Plant("1000"), (Vendor)null, (Customer)null, (ProjectModel)null, DateTime.Today));
+
+            Assert.True(price.CheckAttributeIsReadOnly("MATERIAL_PRICE.PREFERRED_VENDOR"));
         }
 
         [Fact]
