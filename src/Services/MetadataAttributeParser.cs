@@ -28,14 +28,18 @@ namespace Sap.Plc.DataModel.Services
         {
             assembly.ThrowIfNull(nameof(assembly));
 
-            // HashSet ignores duplicates, so scanning the same assembly twice adds nothing new.
-            AnnotatedTypesCache.AddRange(GetAnnotatedTypes(assembly));
-
-            // This loops over every type cached so far, including those from earlier assemblies.
-            // Types already parsed come straight from ParsedTypeCache.
-            foreach (var type in AnnotatedTypesCache)
+            // The set is only read or changed under its lock, as other threads may scan or read it.
+            lock (AnnotatedTypesCache)
             {
-                GetMetadataPathFromType(type);
+                // HashSet ignores duplicates, so scanning the same assembly twice adds nothing new.
+                AnnotatedTypesCache.AddRange(GetAnnotatedTypes(assembly));
+
+                // This loops over every type cached so far, including those from earlier assemblies.
+                // Types already parsed come straight from ParsedTypeCache.
+                foreach (var type in AnnotatedTypesCache)
+                {
+                    GetMetadataPathFromType(type);
+                }
             }
 
             // This returns a copy, so callers can change the result without touching the cache.
@@ -403,18 +407,21 @@ namespace Sap.Plc.DataModel.Services
         {
             if (modelType.IsInterface)
             {
-                // The interface seed is replaced by the first implementer. After that, the current
-                // candidate is kept only while the next one derives from it.
-                var undeltaModelType = AnnotatedTypesCache
-                    .Where(modelType.IsAssignableFrom)
-                    .Aggregate(modelType, (candidate1, candidate2) => candidate2.IsSubclassOf(candidate1) ? candidate1 : candidate2);
-
-                // The found class is returned only when its base no longer implements the
-                // interface. If not, or if there is no annotated implementer, the interface itself
-                // comes back.
-                if (!modelType.IsAssignableFrom(undeltaModelType.BaseType))
+                lock (AnnotatedTypesCache)
                 {
-                    return undeltaModelType;
+                    // The interface seed is replaced by the first implementer. After that, the current
+                    // candidate is kept only while the next one derives from it.
+                    var undeltaModelType = AnnotatedTypesCache
+                        .Where(modelType.IsAssignableFrom)
+                        .Aggregate(modelType, (candidate1, candidate2) => candidate2.IsSubclassOf(candidate1) ? candidate1 : candidate2);
+
+                    // The found class is returned only when its base no longer implements the
+                    // interface. If not, or if there is no annotated implementer, the interface itself
+                    // comes back.
+                    if (!modelType.IsAssignableFrom(undeltaModelType.BaseType))
+                    {
+                        return undeltaModelType;
+                    }
                 }
             }
 
@@ -570,9 +577,12 @@ namespace Sap.Plc.DataModel.Services
 
             // If a type is parsed before any assembly scan, its assembly's annotated types are
             // loaded here on first use.
-            if (AnnotatedTypesCache.Count == 0)
+            lock (AnnotatedTypesCache)
             {
-                AnnotatedTypesCache.AddRange(GetAnnotatedTypes(newType.Assembly));
+                if (AnnotatedTypesCache.Count == 0)
+                {
+                    AnnotatedTypesCache.AddRange(GetAnnotatedTypes(newType.Assembly));
+                }
             }
         }
 
@@ -628,9 +638,12 @@ namespace Sap.Plc.DataModel.Services
                 // read with inherit set to false.
                 var attributeOnClass = annotatedType.GetCustomAttribute<MetadataAttribute>(inherit: true);
 
+                // A cached dictionary is never changed, as other threads may read it: a copy with
+                // the new entry replaces it.
                 if (attributeOnClass != null)
                 {
-                    metadataAttributePropertyCacheTypeAnnotatedType[string.Empty] = attributeOnClass;
+                    metadataAttributePropertyCacheTypeAnnotatedType = MetadataAttributePropertyCache.AddOrUpdate(annotatedType, new Dictionary<string, MetadataAttribute> { [string.Empty] = attributeOnClass },
+                        (type, cached) => new Dictionary<string, MetadataAttribute>(cached) { [string.Empty] = attributeOnClass });
                 }
             }
 
@@ -664,7 +677,8 @@ namespace Sap.Plc.DataModel.Services
 
                 if (attributeOnProperty != null && !string.IsNullOrEmpty(property.Name))
                 {
-                    metadataAttributePropertyCachePropertyDeclaringType[property.Name] = attributeOnProperty;
+                    metadataAttributePropertyCachePropertyDeclaringType = MetadataAttributePropertyCache.AddOrUpdate(property.DeclaringType, new Dictionary<string, MetadataAttribute> { [property.Name] = attributeOnProperty },
+                        (type, cached) => new Dictionary<string, MetadataAttribute>(cached) { [property.Name] = attributeOnProperty });
                 }
             }
 
@@ -740,11 +754,14 @@ namespace Sap.Plc.DataModel.Services
             // A candidate is kept only while the next one derives from it.
             if (modelType.IsClass && modelType.IsAbstract == false)
             {
-                var undeltaModelType = AnnotatedTypesCache
-                  .Where(t => t.IsAssignableFrom(modelType))
-                  .Aggregate(modelType, (candidate1, candidate2) => candidate2.IsSubclassOf(candidate1) ? candidate1 : candidate2);
+                lock (AnnotatedTypesCache)
+                {
+                    var undeltaModelType = AnnotatedTypesCache
+                      .Where(t => t.IsAssignableFrom(modelType))
+                      .Aggregate(modelType, (candidate1, candidate2) => candidate2.IsSubclassOf(candidate1) ? candidate1 : candidate2);
 
-                return undeltaModelType;
+                    return undeltaModelType;
+                }
             }
 
             return modelType;
@@ -755,7 +772,10 @@ namespace Sap.Plc.DataModel.Services
         /// </summary>
         internal static void ClearCachesForTests()
         {
-            AnnotatedTypesCache.Clear();
+            lock (AnnotatedTypesCache)
+            {
+                AnnotatedTypesCache.Clear();
+            }
             ParsedTypeCache.Clear();
             PathInfoCache.Clear(); 
             MetadataAttributePropertyCache.Clear();
