@@ -272,10 +272,13 @@ namespace Sap.Plc.DataModel.Services
             // value actually flipped are added to the list, which UndoAdjustIsActive relies on
             // when it toggles each entry back.
             this.AdjustIsActiveOnDescendents(newIsActive, itemTempModel, ref changedItems);
-            // The item itself is always added, even if its value did not change, so an undo
-            // toggles it back as well.
-            itemTempModel.IsActive = newIsActive;
-            changedItems.Add(itemTempModel);
+            // Like its descendants, the item itself is added only if its value changes.
+            if (itemTempModel.IsActive != newIsActive)
+            {
+                itemTempModel.IsActive = newIsActive;
+                changedItems.Add(itemTempModel);
+            }
+
             this.AdjustIsActiveOnAncestors(itemTempModel, ref changedItems);
             return changedItems.AsReadOnly();
         }
@@ -496,14 +499,15 @@ namespace Sap.Plc.DataModel.Services
                 {
                     if (itemTempModel.Parent.ItemCategory?.Template == ItemCategoryTemplate.Process && itemTempModel.Parent.WorkCenter != null)
                     {
+                        var oldWorkCenter = itemTempModel.WorkCenter;
                         itemTempModel.WorkCenter = itemTempModel.Parent.WorkCenter;
                         // The property is looked up through the standard field metadata, and only
-                        // when it is found is the change recorded with a null old value.
+                        // when it is found is the change recorded with the item's old work center.
                         var workcenterTypeProperty = MetadataRegistry.GetPropertiesOfStandardFieldsForModelType(itemTempModel.GetType(), true).FirstOrDefault(x => x.Name == "WorkCenter");
                         if (workcenterTypeProperty != null)
                         {
                             workcenterTypeProperty.SetValue(itemTempModel, itemTempModel.WorkCenter);
-                            changedStandardFields.Add(workcenterTypeProperty, null);
+                            changedStandardFields.Add(workcenterTypeProperty, oldWorkCenter);
                         }
                     }
                 }

@@ -3,6 +3,7 @@ namespace Sap.Plc.DataModel.Services
 	using System;
 	using System.Collections.Generic;
 	using System.Collections.ObjectModel;
+	using System.Globalization;
 	using System.Linq;
 	using System.Reflection;
 	using System.Runtime.CompilerServices;
@@ -307,7 +308,12 @@ namespace Sap.Plc.DataModel.Services
 			List<ValidationInfo> combinedValidationMessages = new List<ValidationInfo>();
 
 			// Properties are taken from the first item's type and reused for all items, so every
-			// item should be of that type; an empty sequence throws in First().
+			// item should be of that type; an empty sequence gives no messages.
+			if (!objectsToValidate.Any())
+			{
+				return combinedValidationMessages;
+			}
+
 			var allProperties = MetadataRegistry.GetPropertiesOfStandardFieldsForModelType(objectsToValidate.First().GetType(), onlyWritableProperties: true).ToList();
 
 			foreach (var item in objectsToValidate)
@@ -545,13 +551,13 @@ namespace Sap.Plc.DataModel.Services
 						// with value 3 is checked as 3 by the length rules; a long is checked as it is.
 						return value is long ? value : (long)value.GetHashCode();
 					case SemanticDataType.PositiveInteger:
-						return value.GetHashCode();
 					case SemanticDataType.NegativeInteger:
-						return value.GetHashCode();
+						// These rules check an int: a long that fits one is checked as that int, a
+						// larger long stays a long and fails the int check.
+						return value is long l ? (l >= int.MinValue && l <= int.MaxValue ? (int)l : value) : value.GetHashCode();
 					case SemanticDataType.String:
-						// "as string" on an enum or a long is always null, so such values go
-						// through as null.
-						return value as string;
+						// The mandatory and length rules check the text of an enum or a long.
+						return Convert.ToString(value, CultureInfo.InvariantCulture);
 					default:
 						break;
 				}

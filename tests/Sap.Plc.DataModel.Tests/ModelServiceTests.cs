@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Sap.Plc.DataModel.Master;
 using Sap.Plc.DataModel.Messages;
@@ -95,6 +96,9 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Equal(ValidationInfoCode.MissingMetadata, Code("x", nameof(ProjectModel.Comment)));
             // Read-only, non-transferable fields are not validated.
             Assert.Empty(this.service.Validate(project, "x", nameof(ProjectModel.SalesDocument)));
+            // A long in a text field is checked as its text.
+            Assert.Empty(this.service.Validate(project, 5L, nameof(ProjectModel.ProjectName)));
+            Assert.Equal(ValidationInfoCode.RangeError, Code(12345678901L, nameof(ProjectModel.ProjectName)));
         }
 
         [Theory]
@@ -107,6 +111,19 @@ namespace Sap.Plc.DataModel.Tests
             var entry = this.service.Validate(project, value, "CF_INT", isCustom: true).Single();
 
             Assert.Equal(ValidationInfoCode.RangeError, entry.ValidationInfoCode);
+        }
+
+        [Fact]
+        public void ValidateChecksALongInAPositiveIntegerFieldAsItIs()
+        {
+            var project = this.service.CreateExistingProject("P1");
+            MetadataRegistry.RegisterPropertyMetadataForType(typeof(ProjectModel), new Dictionary<string, PlcPropertyMetadata>(MetadataRegistry.GetPropertyMetadataForModelType(typeof(ProjectModel)))
+            {
+                ["PROJECT.CF_INT"] = new PlcPropertyMetadata(string.Empty, "Project", "CF_INT", isCustom: true, semanticDataType: SemanticDataType.PositiveInteger),
+            });
+
+            Assert.Empty(this.service.Validate(project, 7L, "CF_INT", isCustom: true));
+            Assert.Equal(ValidationInfoCode.RangeError, this.service.Validate(project, -1L, "CF_INT", isCustom: true).Single().ValidationInfoCode);
         }
 
         [Fact]
