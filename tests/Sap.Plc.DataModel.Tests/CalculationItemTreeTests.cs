@@ -104,6 +104,19 @@ namespace Sap.Plc.DataModel.Tests
         }
 
         [Fact]
+        public void ItemFollowsTheUnitsAndCurrenciesOfItsCurrentVersion()
+        {
+            var other = new CalculationVersionTempModel(new CalculationVersionTempModelService(), this.version.Calculation, new Currency("EUR"));
+            this.second.CalculationVersion = other;
+            var raised = new List<string>();
+            this.second.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
+
+            other.MasterDataContainer = new MasterDataContainer();
+
+            Assert.Equal(new[] { nameof(ItemTempModel.UnitOfMeasures), nameof(ItemTempModel.Currencies) }, raised);
+        }
+
+        [Fact]
         public void ChangeItemCategorySwitchesMetadataAndReturnsTheValuesToRestore()
         {
             Assert.Equal(1m, this.second.Quantity);

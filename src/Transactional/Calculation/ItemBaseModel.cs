@@ -1369,7 +1369,11 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         {
             // This switch makes Price ignore the manual flags and use the calculated portions.
             get => this.isPriceSplitActive;
-            set => this.Set(ref this.isPriceSplitActive, value);
+            set
+            {
+                this.Set(ref this.isPriceSplitActive, value);
+                this.OnChanged("Price");
+            }
         }
 
         /// <summary>

@@ -93,17 +93,13 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         public CalculationVersionTempModel CalculationVersion
         {
             get => calculationVersion;
-            // Later assignments reuse the listener created for the first version, so the listener
-            // keeps watching that first version.
+            // Each new version gets a listener of its own, so the item follows the version it has
+            // now; assigning the same version again subscribes nothing more.
             set
             {
-                Set(ref calculationVersion, value);
-                if (calculationVersion != null)
+                if (Set(ref calculationVersion, value) && calculationVersion != null)
                 {
-                    if(calculationVersionChangeListener == null)
-                    {
-                        calculationVersionChangeListener = new WeakPropertyEventListener<CalculationVersionTempModel>(CalculationVersion);
-                    }
+                    calculationVersionChangeListener = new WeakPropertyEventListener<CalculationVersionTempModel>(CalculationVersion);
                     // Changes to the version's units and currencies are re-raised on this item, so
                     // bindings to the overrides below refresh.
                     calculationVersionChangeListener.Subscribe(x => x.UnitOfMeasures, _ => OnChanged(nameof(UnitOfMeasures)));
