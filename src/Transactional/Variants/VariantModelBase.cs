@@ -30,11 +30,15 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 			new ObservableCollectionExtension<VariantItemModel>();
 
 		/// <summary>
-		/// A ReplaySubject is used so that item streams added before someone subscribes to Changes
-		/// still reach that subscriber. The subscription made in the constructor depends on this.
+		/// Carries the changes of the items the variant holds. The variant subscribes each item
+		/// when it is added, so every subscriber to Changes gets the changes of all items held,
+		/// and ends that subscription when the item is removed, so a removed item is let go.
 		/// </summary>
-		private readonly ISubject<IObservable<ModelEntityPropertyDescriptor>> itemChanges =
-			new ReplaySubject<IObservable<ModelEntityPropertyDescriptor>>();
+		private readonly ISubject<ModelEntityPropertyDescriptor> itemChanges =
+			new Subject<ModelEntityPropertyDescriptor>();
+
+		private readonly List<Tuple<VariantItemModel, IDisposable>> itemSubscriptions =
+			new List<Tuple<VariantItemModel, IDisposable>>();
 
 		internal VariantModelBase(long id)
 			: this(id, ReadOnlyProperties)
@@ -60,10 +64,10 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 
 		/// <summary>
 		/// Each call builds a new merged observable, so every subscriber gets its own subscription
-		/// to the replayed item streams.
+		/// to the item changes and to the variant's tracker.
 		/// </summary>
 		private IObservable<ModelEntityPropertyDescriptor> MergedChanges =>
-			Observable.Merge(itemChanges.Merge(), ChangeTracker.Changes);
+			Observable.Merge(itemChanges, ChangeTracker.Changes);
 
 		public IObservable<ModelEntityPropertyDescriptor> Changes => MergedChanges.AsObservable();
 
@@ -118,6 +122,7 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 			nameof(TotalCost),
 			nameof(LastRemovedMarkingsOn),
 			nameof(LastRemovedMarkingsBy),
+			nameof(LastModifiedOn),
 			nameof(LastModifiedBy),
 			nameof(LastGeneratedVersionId),
 			nameof(LastCalculatedOn),
@@ -270,16 +275,23 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 
 			foreach (var item in itemToAdd)
 			{
-				itemChanges.OnNext(item.ChangeTracker.Changes);
+				itemSubscriptions.Add(Tuple.Create(item, item.ChangeTracker.Changes.Subscribe(itemChanges.OnNext)));
 			}
 		}
 
 		/// <summary>
-		/// Removal only drops the items from the collection. Their change streams stay merged, so
-		/// edits to a removed item still mark this variant as changed.
+		/// Removal drops the items from the collection and ends the forwarding of their change
+		/// streams, so edits to a removed item no longer mark this variant as changed.
 		/// </summary>
 		public void RemoveVariantItems(IList<VariantItemModel> itemsToRemove)
 		{
+			foreach (var item in itemsToRemove)
+			{
+				var subscription = itemSubscriptions.Find(s => s.Item1 == item);
+				subscription?.Item2.Dispose();
+				itemSubscriptions.Remove(subscription);
+			}
+
 			variantItems.RemoveRange(itemsToRemove);
 		}
 

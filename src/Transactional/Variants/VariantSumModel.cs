@@ -22,6 +22,7 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 			nameof(TotalCost),
 			nameof(LastRemovedMarkingsOn),
 			nameof(LastRemovedMarkingsBy),
+			nameof(LastModifiedOn),
 			nameof(LastModifiedBy),
 			nameof(LastGeneratedVersionId),
 			nameof(LastCalculatedOn),
