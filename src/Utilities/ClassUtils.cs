@@ -28,9 +28,9 @@ namespace Sap.Plc.DataModel.Utilities
                     PropertyInfo property = typeof(T).GetProperty(propertyInfo.Name, propertyInfo.PropertyType);
                     if (property != null)
                     {
-                        // The getter comes from T's property, which is valid on baseClass only
-                        // because T derives from F.
-                        property.SetValue(converted, property.GetValue(baseClass, null), null);
+                        // The getter comes from F's property, so a property that T overrides is
+                        // still read from baseClass as F declares it.
+                        property.SetValue(converted, propertyInfo.GetValue(baseClass, null), null);
                     }
                 }
             }
@@ -56,7 +56,7 @@ namespace Sap.Plc.DataModel.Utilities
                     PropertyInfo property = typeof(F).GetProperty(propertyInfo.Name, propertyInfo.PropertyType);
                     if (property != null)
                     {
-                        property.SetValue(converted, property.GetValue(derivedClass, null), null);
+                        property.SetValue(converted, propertyInfo.GetValue(derivedClass, null), null);
                     }
                 }
             }

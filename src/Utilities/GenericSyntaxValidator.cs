@@ -134,10 +134,10 @@ namespace Sap.Plc.DataModel.Utilities
 
             // The format keeps at most 12 fractional digits and drops trailing zeros, so 0.2340
             // gives "0.234": integer part "0" counts 1, fractional part counts 3. A minus sign is
-            // counted as an integer digit.
+            // not counted as an integer digit.
             string[] decimalParts = valueDecimal.ToString("0.############", CultureInfo.InvariantCulture).Split('.');
             fractionalPartDigitNumber = decimalParts.Length > 1 ? decimalParts[1].Length : 0;
-            integerPartDigitNumber = decimalParts[0].Length;
+            integerPartDigitNumber = decimalParts[0].TrimStart('-').Length;
 
             return true;
         }
@@ -221,21 +221,21 @@ namespace Sap.Plc.DataModel.Utilities
         }
 
         /// <summary>
-        /// The syntactic check accepts long, and the min and max checks apply to that long value.
+        /// The syntactic check accepts long or int, and the min and max checks apply to that value.
         /// </summary>
         private static IList<ValidationInfo> ValidateInteger(ValidationInput input)
         {
             IList<ValidationInfo> validationErrors = new List<ValidationInfo>();
             //Syntactic checks
 
-            bool everythingIsFine = DoSyntacticCheck<long>(input, validationErrors);
+            bool everythingIsFine = input.ValidatedValue is int || DoSyntacticCheck<long>(input, validationErrors);
             //Completeness checks
             everythingIsFine = everythingIsFine && DoCompletnessChecks(input, validationErrors);
 
             //Integer
-            if (everythingIsFine && input.ValidatedValue != null && validationErrors.Count == 0 && input.ValidatedValue is long)
+            if (everythingIsFine && input.ValidatedValue != null && validationErrors.Count == 0 && (input.ValidatedValue is long || input.ValidatedValue is int))
             {
-                long value = (long)input.ValidatedValue;
+                long value = Convert.ToInt64(input.ValidatedValue);
                 if ((input.DataTypeAttributes.IsMinSet && value < input.DataTypeAttributes.Min)
                     || (input.DataTypeAttributes.IsMaxSet && value > input.DataTypeAttributes.Max))
                 {

@@ -76,13 +76,15 @@ namespace Sap.Plc.DataModel.Tests
         [Fact]
         public void ConstructFromBaseCopiesTheWritableProperties()
         {
-            var source = new Person { Name = "Ann", Age = 30 };
+            var source = new Person { Name = "Ann", Age = 30, Title = "Dr" };
 
             var employee = ClassUtils.ConstructFromBase<Person, Employee>(source);
             var copy = ClassUtils.ConstructFromDerived<Person, Employee>(employee);
+            var fromPerson = ClassUtils.ConstructFromDerived<Person, Employee>(source);
 
-            Assert.Equal(("Ann", 30, null), (employee.Name, employee.Age, employee.Company));
+            Assert.Equal(("Ann", 30, null, "Dr"), (employee.Name, employee.Age, employee.Company, employee.Title));
             Assert.Equal(("Ann", 30), (copy.Name, copy.Age));
+            Assert.Equal("Dr", fromPerson.Title);
         }
 
         [Fact]
@@ -111,11 +113,15 @@ namespace Sap.Plc.DataModel.Tests
             public string Name { get; set; }
 
             public int Age { get; set; }
+
+            public virtual string Title { get; set; }
         }
 
         public class Employee : Person
         {
             public string Company { get; set; }
+
+            public override string Title { get; set; }
         }
     }
 }

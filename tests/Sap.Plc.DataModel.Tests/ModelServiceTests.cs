@@ -86,6 +86,8 @@ namespace Sap.Plc.DataModel.Tests
 
             Assert.Empty(this.service.Validate(project, "Short", nameof(ProjectModel.ProjectName)));
             Assert.Empty(this.service.Validate(project, -5L, "CF_INT", isCustom: true));
+            Assert.Empty(this.service.Validate(project, -5, "CF_INT", isCustom: true));
+            Assert.Empty(this.service.Validate(project, -123.45m, nameof(ProjectModel.SalesPrice)));
             Assert.Equal(ValidationInfoCode.MissingMandatoryEntry, Code("  ", nameof(ProjectModel.ProjectName)));
             Assert.Equal(ValidationInfoCode.RangeError, Code("Much too long", nameof(ProjectModel.ProjectName)));
             Assert.Equal(ValidationInfoCode.RangeError, Code(1234.5m, nameof(ProjectModel.SalesPrice)));
@@ -100,7 +102,8 @@ namespace Sap.Plc.DataModel.Tests
         [Theory]
         [InlineData(11L)]
         [InlineData(-11L)]
-        public void ValidateEnforcesTheRangeOfAnIntegerField(long value)
+        [InlineData(11)]
+        public void ValidateEnforcesTheRangeOfAnIntegerField(object value)
         {
             var project = this.service.CreateExistingProject("P1");
 
