@@ -81,14 +81,14 @@ namespace Sap.Plc.DataModel
         }
 
         /// <summary>
-        /// Null is accepted for any T; for a value-type T the cast yields default(T), e.g. 0 for a
+        /// Null is accepted for any T; for a value-type T it yields default(T), e.g. 0 for a
         /// non-nullable int.
         /// </summary>
         public void SetValue(object value)
         {
             if (value == null || value is T)
             {
-                this.Value = (T)value;
+                this.Value = value == null ? default : (T)value;
             }
             else
             {
@@ -159,7 +159,7 @@ namespace Sap.Plc.DataModel
 
         /// <summary>
         /// Shallow copy: the clone shares the UnitOfMeasure and Currency references with this
-        /// instance.
+        /// instance, but not its PropertyChanged handlers.
         /// </summary>
         public object Clone()
         {
@@ -168,6 +168,7 @@ namespace Sap.Plc.DataModel
             {
                 // Gets a new Guid so the copy is not taken for the same object as the source.
                 customFieldValue.Guid = Guid.NewGuid();
+                customFieldValue.ClearPropertyChangedSubscriptions();
             }
 
             return customFieldValue;

@@ -44,6 +44,10 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Equal("Newer", descriptor.Value);
             Assert.Equal(ModelEntityState.Changed, project.ChangeTracker.ModelEntityState);
             Assert.Equal(new[] { "ProjectName", "ProjectName" }, emitted);
+
+            project.ChangeTracker.Dispose();
+            project.ProjectName = "After dispose";
+            Assert.Equal("Newer", Assert.Single(project.ChangeTracker.ChangedProperties).Value);
         }
 
         [Fact]
@@ -111,6 +115,8 @@ namespace Sap.Plc.DataModel.Tests
             var tracker = project.ChangeTracker;
             tracker.AnalyzeCustomFields(new ICustomFieldValue[] { customField });
             tracker.StartTrackingChanges();
+            ((CustomFieldValue<decimal?>)customField.Clone()).Value = 7m;
+            Assert.False(tracker.HasChanges);
 
             customField.Value = 5m;
             customField.ValueIsManual = true;
@@ -121,6 +127,7 @@ namespace Sap.Plc.DataModel.Tests
             var components = descriptor.ChangedCustomFieldComponents.ToDictionary(c => c.Item1, c => c.Item2);
             Assert.Equal(5m, components[CustomFieldComponent.Value]);
             Assert.Equal(true, components[CustomFieldComponent.ValueIsManual]);
+            Assert.Equal(2, descriptor.WithValueOfInstance(project, 6m).ChangedCustomFieldComponents.Count());
         }
 
         [Fact]

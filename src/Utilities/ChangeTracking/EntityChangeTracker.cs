@@ -138,9 +138,9 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
                 {
                     SubscribePropertyChanged();
                 }
-            }
 
-            IsTracking = true;
+                IsTracking = true;
+            }
         }
 
         public void StopTrackingChanges()
@@ -148,9 +148,9 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
             lock (lockObject)
             {
                 UnsubscribePropertyChanged();
-            }
 
-            IsTracking = false;
+                IsTracking = false;
+            }
         }
 
         static EntityChangeTracker()
@@ -338,6 +338,7 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
 
         public void Dispose()
         {
+            StopTrackingChanges();
             changesSubject?.OnCompleted();
             changesSubject?.Dispose();
         }

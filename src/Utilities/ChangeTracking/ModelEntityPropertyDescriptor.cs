@@ -48,6 +48,8 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
 
         private ModelEntityPropertyDescriptor(ModelEntityPropertyDescriptor descriptor, object currentValue)
         {
+            changedCustomFieldComponents = descriptor.changedCustomFieldComponents;
+            initialCustomFieldComponents = descriptor.initialCustomFieldComponents;
             customField = descriptor.customField;
             propertyChangedNames = new HashSet<string>(descriptor.PropertyChangedNames);
             Property = descriptor.Property;
@@ -59,7 +61,7 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
 
         private ModelEntityPropertyDescriptor(ModelEntityPropertyDescriptor descriptor, CustomFieldComponent changedComponent, ICustomFieldValue changedValue)
         {
-            changedCustomFieldComponents = descriptor.changedCustomFieldComponents;
+            changedCustomFieldComponents = new Dictionary<CustomFieldComponent, object>(descriptor.changedCustomFieldComponents);
             initialCustomFieldComponents = descriptor.initialCustomFieldComponents;
 
             switch (changedComponent)
@@ -86,10 +88,13 @@ namespace Sap.Plc.DataModel.Utilities.ChangeTracking
             MetadataName = descriptor.MetadataName;
             Name = descriptor.Name;
             InitialValue = descriptor.InitialValue;
+            Value = GetValueFromCustomFieldInstance(changedValue);
         }
 
         private ModelEntityPropertyDescriptor(ModelEntityPropertyDescriptor descriptor, object initialValue, object currentValue)
         {
+            changedCustomFieldComponents = descriptor.changedCustomFieldComponents;
+            initialCustomFieldComponents = descriptor.initialCustomFieldComponents;
             customField = descriptor.customField;
             propertyChangedNames = new HashSet<string>(descriptor.PropertyChangedNames);
             Property = descriptor.Property;
