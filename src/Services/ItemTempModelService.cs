@@ -272,13 +272,10 @@ namespace Sap.Plc.DataModel.Services
             // value actually flipped are added to the list, which UndoAdjustIsActive relies on
             // when it toggles each entry back.
             this.AdjustIsActiveOnDescendents(newIsActive, itemTempModel, ref changedItems);
-            // Like its descendants, the item itself is added only if its value changes.
-            if (itemTempModel.IsActive != newIsActive)
-            {
-                itemTempModel.IsActive = newIsActive;
-                changedItems.Add(itemTempModel);
-            }
-
+            // The item itself is always added, even if its value did not change, so an undo
+            // toggles it back as well.
+            itemTempModel.IsActive = newIsActive;
+            changedItems.Add(itemTempModel);
             this.AdjustIsActiveOnAncestors(itemTempModel, ref changedItems);
             return changedItems.AsReadOnly();
         }
