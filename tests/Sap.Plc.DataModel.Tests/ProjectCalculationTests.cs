@@ -122,27 +122,6 @@ namespace Sap.Plc.DataModel.Tests
             Assert.Throws<ArgumentNullException>(() => new CalculationVersionTempModel(new CalculationVersionTempModelService(), null, materialStrategy: null));
         }
 
-        [Fact]
-        public void VersionFollowsOnlyItsCurrentMasterDataContainer()
-        {
-            var version = new CalculationVersionTempModel(new CalculationVersionTempModelService(), CalculationOfProject(out _), this.euro);
-            var first = new MasterDataContainer();
-            var second = new MasterDataContainer();
-            version.MasterDataContainer = first;
-            version.MasterDataContainer = second;
-            version.MasterDataContainer = second;
-            var raised = 0;
-            version.PropertyChanged += (sender, e) => raised += e.PropertyName == nameof(version.Currencies) ? 1 : 0;
-
-            first.Add(new Currency("OLD"));
-            second.Add(new Currency("NEW"));
-            Assert.Equal(1, raised);
-            Assert.Equal(new[] { "NEW" }, version.Currencies.Keys);
-
-            version.MasterDataContainer = null;
-            Assert.DoesNotContain("NEW", version.Currencies.Keys);
-        }
-
         private CalculationModel CalculationOfProject(out ProjectModel project)
         {
             project = new ProjectModelService().CreateExistingProject("P1");

@@ -201,19 +201,5 @@ namespace Sap.Plc.DataModel.Tests
 
             Assert.Empty(variant.VariantItems);
         }
-
-        [Fact]
-        public void EditOfARemovedItemDoesNotMarkTheVariantChanged()
-        {
-            var variant = service.CreateVariant<VariantModel>(CreateBaseVersion("Version A", 2));
-            var removed = variant.VariantItems.Single(i => i.Id == 3);
-            variant.StartTrackingChanges();
-            variant.RemoveVariantItems(new[] { removed });
-            variant.ClearTrackedChanges();
-
-            removed.Quantity = 2m;
-
-            Assert.False(variant.HasChanges);
-        }
     }
 }

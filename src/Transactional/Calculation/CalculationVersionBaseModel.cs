@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Collections.Specialized;
 using System.Linq;
 using Sap.Plc.Common.Contracts;
 using Sap.Plc.Common.Contracts.Interfaces;
@@ -299,22 +298,25 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
             get => this.masterDataContainer;
             set
             {
-                // The handlers are detached from the previous container before they are attached
-                // to the new one, so a replaced container lets go of this model and assigning the
-                // same container again runs each handler once.
-                if (this.MasterDataContainer != null)
-                {
-                    this.MasterDataContainer["Unit_Of_Measure"].CollectionChanged -= this.OnUnitOfMeasuresChanged;
-                    this.MasterDataContainer["Currency"].CollectionChanged -= this.OnCurrenciesChanged;
-                }
-
+                // Handlers are attached again on every assignment and never detached, so replacing
+                // the container keeps the old container's handlers alive. Assigning the same
+                // container twice runs each handler twice.
                 this.Set(ref this.masterDataContainer, value);
                 if (this.MasterDataContainer != null)
                 {
                     // Assumes the container has a "Unit_Of_Measure" collection; the indexer result
                     // is not checked for null.
-                    this.MasterDataContainer["Unit_Of_Measure"].CollectionChanged += this.OnUnitOfMeasuresChanged;
-                    this.MasterDataContainer["Currency"].CollectionChanged += this.OnCurrenciesChanged;
+                    this.MasterDataContainer["Unit_Of_Measure"].CollectionChanged += (sender, eventArgs) =>
+                    {
+                        this.unitOfMeasures = null;
+                        this.OnChanged(nameof(this.UnitOfMeasures));
+                    };
+
+                    this.MasterDataContainer["Currency"].CollectionChanged += (sender, eventArgs) =>
+                    {
+                        this.currencies = null;
+                        this.OnChanged(nameof(this.Currencies));
+                    };
                 }
 
                 // The caches are reset for every assignment, null included, so the getters rebuild
@@ -546,18 +548,6 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         }
 
         #endregion public properties
-
-        private void OnUnitOfMeasuresChanged(object sender, NotifyCollectionChangedEventArgs eventArgs)
-        {
-            this.unitOfMeasures = null;
-            this.OnChanged(nameof(this.UnitOfMeasures));
-        }
-
-        private void OnCurrenciesChanged(object sender, NotifyCollectionChangedEventArgs eventArgs)
-        {
-            this.currencies = null;
-            this.OnChanged(nameof(this.Currencies));
-        }
     }
 
     /// <summary>

@@ -30,15 +30,11 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 			new ObservableCollectionExtension<VariantItemModel>();
 
 		/// <summary>
-		/// Carries the changes of the items the variant holds. The variant subscribes each item
-		/// when it is added, so every subscriber to Changes gets the changes of all items held,
-		/// and ends that subscription when the item is removed, so a removed item is let go.
+		/// A ReplaySubject is used so that item streams added before someone subscribes to Changes
+		/// still reach that subscriber. The subscription made in the constructor depends on this.
 		/// </summary>
-		private readonly ISubject<ModelEntityPropertyDescriptor> itemChanges =
-			new Subject<ModelEntityPropertyDescriptor>();
-
-		private readonly List<Tuple<VariantItemModel, IDisposable>> itemSubscriptions =
-			new List<Tuple<VariantItemModel, IDisposable>>();
+		private readonly ISubject<IObservable<ModelEntityPropertyDescriptor>> itemChanges =
+			new ReplaySubject<IObservable<ModelEntityPropertyDescriptor>>();
 
 		internal VariantModelBase(long id)
 			: this(id, ReadOnlyProperties)
@@ -64,10 +60,10 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 
 		/// <summary>
 		/// Each call builds a new merged observable, so every subscriber gets its own subscription
-		/// to the item changes and to the variant's tracker.
+		/// to the replayed item streams.
 		/// </summary>
 		private IObservable<ModelEntityPropertyDescriptor> MergedChanges =>
-			Observable.Merge(itemChanges, ChangeTracker.Changes);
+			Observable.Merge(itemChanges.Merge(), ChangeTracker.Changes);
 
 		public IObservable<ModelEntityPropertyDescriptor> Changes => MergedChanges.AsObservable();
 
@@ -275,23 +271,16 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 
 			foreach (var item in itemToAdd)
 			{
-				itemSubscriptions.Add(Tuple.Create(item, item.ChangeTracker.Changes.Subscribe(itemChanges.OnNext)));
+				itemChanges.OnNext(item.ChangeTracker.Changes);
 			}
 		}
 
 		/// <summary>
-		/// Removal drops the items from the collection and ends the forwarding of their change
-		/// streams, so edits to a removed item no longer mark this variant as changed.
+		/// Removal only drops the items from the collection. Their change streams stay merged, so
+		/// edits to a removed item still mark this variant as changed.
 		/// </summary>
 		public void RemoveVariantItems(IList<VariantItemModel> itemsToRemove)
 		{
-			foreach (var item in itemsToRemove)
-			{
-				var subscription = itemSubscriptions.Find(s => s.Item1 == item);
-				subscription?.Item2.Dispose();
-				itemSubscriptions.Remove(subscription);
-			}
-
 			variantItems.RemoveRange(itemsToRemove);
 		}
 
