@@ -72,10 +72,7 @@ namespace Sap.Plc.DataModel.Utilities
                 && validationErrors.Count == 0
                 && input.ValidatedValue is decimal)
             {
-                // Note the out arguments are bound crosswise to the declared parameter order: the
-                // first local receives the fractional digit count and the second the integer digit
-                // count.
-                if (GetIntegerAndFractionalPartDigitNumbers(input.ValidatedValue, out int integerPartDigitNumber, out int fractionalPartDigitNumner))
+                if (GetIntegerAndFractionalPartDigitNumbers(input.ValidatedValue, out int fractionalPartDigitNumber, out int integerPartDigitNumber))
                 {
                     // With Precision 10 and Scale 7 this allows 3 integer digits; when only one of
                     // the two is set, the unset one counts with whatever value the attributes
@@ -86,8 +83,8 @@ namespace Sap.Plc.DataModel.Utilities
                     //    more digits than the precision minus the scale
                     // b) if the scale was defined then the fractional part must not contain
                     //    more digits than the scale
-                    if (input.DataTypeAttributes.IsPrecisionSet && fractionalPartDigitNumner > integerMaxDigits ||
-                        input.DataTypeAttributes.IsScaleSet && integerPartDigitNumber > input.DataTypeAttributes.Scale)
+                    if (input.DataTypeAttributes.IsPrecisionSet && integerPartDigitNumber > integerMaxDigits ||
+                        input.DataTypeAttributes.IsScaleSet && fractionalPartDigitNumber > input.DataTypeAttributes.Scale)
                     {
                         validationErrors.Add(new ValidationInfo
                         {
