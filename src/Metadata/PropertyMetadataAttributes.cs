@@ -125,7 +125,7 @@ namespace Sap.Plc.DataModel.Metadata
         {
             // Shallow copy; all members are values or strings, so the copy is independent except
             // for shared string instances.
-            return (PropertyMetadataAttributes)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 }

@@ -94,7 +94,7 @@ namespace Sap.Plc.DataModel.Metadata
         public object Clone()
         {
             // Shallow copy; only value types and strings are copied.
-            return (PropertyMetadataFormula)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 }

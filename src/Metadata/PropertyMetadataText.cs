@@ -67,7 +67,7 @@ namespace Sap.Plc.DataModel.Metadata
         {
             // Shallow copy; all fields are strings or dates, so the copy is independent of the
             // original.
-            return (PropertyMetadataText)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 }

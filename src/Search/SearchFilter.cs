@@ -27,7 +27,7 @@ namespace Sap.Plc.DataModel.Search
         /// </summary>
         public object Clone()
         {
-            return (SearchFilter)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
     }
 }
