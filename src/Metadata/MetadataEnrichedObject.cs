@@ -81,8 +81,7 @@ namespace Sap.Plc.DataModel.Metadata
             // Clone result that is not an ICustomFieldValue is stored as null.
             foreach (KeyValuePair<string, ICustomFieldValue> dynamicProperty in this.DynamicProperties)
             {
-                var clonedCustomFieldValue = ((ICloneable)dynamicProperty.Value).Clone() as ICustomFieldValue;
-                newDynamicProperties.Add(dynamicProperty.Key, clonedCustomFieldValue);
+                newDynamicProperties.Add(dynamicProperty.Key, ((ICloneable)dynamicProperty.Value).Clone() as ICustomFieldValue);
             }
 
             // The clone gets a plain dictionary here, bypassing the once-only rule in

@@ -52,8 +52,7 @@ namespace Sap.Plc.DataModel.Privileges
             // An operation other than Create, Update or Delete throws here before anything is
             // added; the null-conditional add below is therefore never skipped for a known
             // operation.
-            List<UserGroupModel> container = GetContainer(serverOperation);
-            container?.Add(modelObject);
+            GetContainer(serverOperation)?.Add(modelObject);
         }
 
         /// <summary>

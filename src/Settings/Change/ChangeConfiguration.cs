@@ -29,7 +29,7 @@ namespace Sap.Plc.DataModel.Settings.Change
 
             // Field is set first; the initializer sets each member in order, so the reset caused
             // by the field change is overwritten by the copied values.
-            var changeCondition = new ChangeCondition()
+            clone.ChangeCondition = new ChangeCondition()
             {
                 Field = ChangeCondition.Field,
                 Operator = ChangeCondition.Operator,
@@ -38,7 +38,6 @@ namespace Sap.Plc.DataModel.Settings.Change
                 SubstringReplaceWithValue = ChangeCondition.SubstringReplaceWithValue
             };
 
-            clone.ChangeCondition = changeCondition;
             clone.FilterConditions.Clear();
             clone.FilterConditions.AddRange(CloneFilterCondition(clone));
             return clone;

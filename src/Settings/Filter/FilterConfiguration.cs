@@ -26,8 +26,7 @@ namespace Sap.Plc.DataModel.Settings.Filter
             var clonedFilterConditions = new List<FilterCondition>();
             foreach (var filterCondition in FilterConditions)
             {
-                var newFilter = filterCondition.ShallowClone(clone.FilterConditions);
-                clonedFilterConditions.Add(newFilter);
+                clonedFilterConditions.Add(filterCondition.ShallowClone(clone.FilterConditions));
             }
             return clonedFilterConditions;
         }
