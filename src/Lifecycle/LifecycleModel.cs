@@ -98,12 +98,12 @@ namespace Sap.Plc.DataModel.Lifecycle
             annotationForLifecycleModel = annotationForLifecycleModel ?? MetadataAttributeParser.GetAnnotationForClass(typeof(LifecycleModel));
             annotationForCalculationName = annotationForCalculationName ?? MetadataAttributeParser.GetAnnotationForProperty(typeof(LifecycleModel), nameof(CalculationName));
             annotationForPeriodsValueSum = annotationForPeriodsValueSum ?? MetadataAttributeParser.GetAnnotationForProperty(typeof(LifecycleModel), nameof(PeriodsValueSum));
-            annotationForTotaQuantityUoM = annotationForTotaQuantityUoM ?? MetadataAttributeParser.GetAnnotationForProperty(typeof(LifecycleModel), nameof(TotalQuantityUoM));
+            annotationForTotalQuantityUoM = annotationForTotalQuantityUoM ?? MetadataAttributeParser.GetAnnotationForProperty(typeof(LifecycleModel), nameof(TotalQuantityUoM));
 
 
             if (columnId.Equals((annotationForLifecycleModel + "." + annotationForCalculationName).ToUpper())
                 || columnId.Equals((annotationForLifecycleModel + "." + annotationForPeriodsValueSum).ToUpper())
-                || columnId.Equals((annotationForLifecycleModel + "." + annotationForTotaQuantityUoM).ToUpper()))
+                || columnId.Equals((annotationForLifecycleModel + "." + annotationForTotalQuantityUoM).ToUpper()))
             {
                 return true;
             }
@@ -114,6 +114,6 @@ namespace Sap.Plc.DataModel.Lifecycle
         private static string annotationForLifecycleModel;
         private static string annotationForCalculationName;
         private static string annotationForPeriodsValueSum;
-        private static string annotationForTotaQuantityUoM;
+        private static string annotationForTotalQuantityUoM;
     }
 }
