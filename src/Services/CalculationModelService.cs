@@ -10,7 +10,7 @@ namespace Sap.Plc.DataModel.Services
         public CalculationModel CreateDefaultCalculation(ProjectModel project)
         {
             // The id -1 is the same for every default calculation and marks it as not yet saved.
-            var result = new CalculationModel(-1);
+            var result = new CalculationModel(TransactionalModelBase.UndefinedId);
 
             SetAllMetadata(result);
             InitializeStandardFieldValues(result, true);

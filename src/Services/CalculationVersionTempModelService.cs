@@ -1,6 +1,7 @@
 using System;
 using Sap.Plc.Common.Utilities.Extensions;
 using Sap.Plc.DataModel.Master;
+using Sap.Plc.DataModel.Transactional;
 using Sap.Plc.DataModel.Transactional.Calculation;
 
 namespace Sap.Plc.DataModel.Services
@@ -18,7 +19,7 @@ namespace Sap.Plc.DataModel.Services
             // unchanged.
             calculation.ThrowIfNull();
 
-            model.Id = -1;
+            model.Id = TransactionalModelBase.UndefinedId;
             SetAllMetadata(model);
             InitializeStandardFieldValues(model, true);
             InitializeCustomFieldValues(model);

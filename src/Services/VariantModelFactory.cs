@@ -1,10 +1,11 @@
+using Sap.Plc.DataModel.Transactional;
 using Sap.Plc.DataModel.Transactional.Variants;
 namespace Sap.Plc.DataModel.Services
 {
     public static class VariantModelFactory
     {
         //use negative number to indicate using default id for sum variant
-        private static long variantSumId = -1;
+        private static long variantSumId = TransactionalModelBase.UndefinedId;
 
         public static T Create<T>(long id) where T : VariantModelBase
         {
