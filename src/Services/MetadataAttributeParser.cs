@@ -243,9 +243,9 @@ namespace Sap.Plc.DataModel.Services
                 // Base types are walked from the most derived upward. The first ordinal,
                 // case-sensitive annotation match wins, and the property is looked up by that CLR
                 // name.
-                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var metadataAttributePropertyCacheModelType))
+                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var cachedAttributes))
                 {
-                    foreach (var keyValuePair in metadataAttributePropertyCacheModelType)
+                    foreach (var keyValuePair in cachedAttributes)
                     {
                         if (keyValuePair.Value.MetadataPropertyName == metadataAttributeAnnotationName)
                         {
@@ -322,9 +322,9 @@ namespace Sap.Plc.DataModel.Services
 
             while (modelType != null)
             {
-                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var metadataAttributePropertyCacheModelType))
+                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var cachedAttributes))
                 {
-                    var cacheitem = metadataAttributePropertyCacheModelType.FirstOrDefault(v => v.Value.MetadataPropertyName.Equals(metadataPropertyName));
+                    var cacheitem = cachedAttributes.FirstOrDefault(v => v.Value.MetadataPropertyName.Equals(metadataPropertyName));
 
                     // A default KeyValuePair has a null key, so equality with it means nothing was
                     // found.
@@ -356,8 +356,8 @@ namespace Sap.Plc.DataModel.Services
             while (modelType != null)
             {
                 // The nearest type in the hierarchy that has the property name cached wins.
-                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var metadataAttributePropertyCacheModelType)
-                    && metadataAttributePropertyCacheModelType.TryGetValue(propertyName, out var metadataAttribute))
+                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var cachedAttributes)
+                    && cachedAttributes.TryGetValue(propertyName, out var metadataAttribute))
                 {
                     return metadataAttribute;
                 }
@@ -381,9 +381,9 @@ namespace Sap.Plc.DataModel.Services
             // is enumerated. Base-type attributes follow those of derived types.
             while (modelType != null)
             {
-                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var cachemodelType))
+                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var cachedAttributes))
                 {
-                    foreach (var keyValuePair in cachemodelType)
+                    foreach (var keyValuePair in cachedAttributes)
                     {
                         // The empty key holds the class attribute, which is not a property, so it
                         // is skipped.
@@ -630,9 +630,9 @@ namespace Sap.Plc.DataModel.Services
         {
             // GetOrAdd leaves an entry even for unannotated types, so the cache can hold types
             // with empty dictionaries.
-            var metadataAttributePropertyCacheTypeAnnotatedType = MetadataAttributePropertyCache.GetOrAdd(annotatedType, new Dictionary<string, MetadataAttribute>());
+            var cachedAttributes = MetadataAttributePropertyCache.GetOrAdd(annotatedType, new Dictionary<string, MetadataAttribute>());
 
-            if (!metadataAttributePropertyCacheTypeAnnotatedType.ContainsKey(string.Empty))
+            if (!cachedAttributes.ContainsKey(string.Empty))
             {
                 // Class attributes are inherited from base classes; property attributes below are
                 // read with inherit set to false.
@@ -642,14 +642,14 @@ namespace Sap.Plc.DataModel.Services
                 // the new entry replaces it.
                 if (attributeOnClass != null)
                 {
-                    metadataAttributePropertyCacheTypeAnnotatedType = MetadataAttributePropertyCache.AddOrUpdate(annotatedType, new Dictionary<string, MetadataAttribute> { [string.Empty] = attributeOnClass },
+                    cachedAttributes = MetadataAttributePropertyCache.AddOrUpdate(annotatedType, new Dictionary<string, MetadataAttribute> { [string.Empty] = attributeOnClass },
                         (type, cached) => new Dictionary<string, MetadataAttribute>(cached) { [string.Empty] = attributeOnClass });
                 }
             }
 
             var result = new MetadataAttributeInfo();
 
-            metadataAttributePropertyCacheTypeAnnotatedType.TryGetValue(string.Empty, out var atr);
+            cachedAttributes.TryGetValue(string.Empty, out var atr);
 
             if (atr != null)
             {
@@ -667,9 +667,9 @@ namespace Sap.Plc.DataModel.Services
 
         private static MetadataAttributeInfo GetPropertyAnnotation(PropertyInfo property)
         {
-            var metadataAttributePropertyCachePropertyDeclaringType = MetadataAttributePropertyCache.GetOrAdd(property.DeclaringType, new Dictionary<string, MetadataAttribute>());
+            var cachedAttributes = MetadataAttributePropertyCache.GetOrAdd(property.DeclaringType, new Dictionary<string, MetadataAttribute>());
 
-            if (!metadataAttributePropertyCachePropertyDeclaringType.ContainsKey(property.Name))
+            if (!cachedAttributes.ContainsKey(property.Name))
             {
                 // Only an attribute found on the property itself is cached. A property without one
                 // yields an empty info whose fields are left at their defaults.
@@ -677,13 +677,13 @@ namespace Sap.Plc.DataModel.Services
 
                 if (attributeOnProperty != null && !string.IsNullOrEmpty(property.Name))
                 {
-                    metadataAttributePropertyCachePropertyDeclaringType = MetadataAttributePropertyCache.AddOrUpdate(property.DeclaringType, new Dictionary<string, MetadataAttribute> { [property.Name] = attributeOnProperty },
+                    cachedAttributes = MetadataAttributePropertyCache.AddOrUpdate(property.DeclaringType, new Dictionary<string, MetadataAttribute> { [property.Name] = attributeOnProperty },
                         (type, cached) => new Dictionary<string, MetadataAttribute>(cached) { [property.Name] = attributeOnProperty });
                 }
             }
 
             var result = new MetadataAttributeInfo();
-            metadataAttributePropertyCachePropertyDeclaringType.TryGetValue(property.Name, out var atr);
+            cachedAttributes.TryGetValue(property.Name, out var atr);
 
             if (atr != null)
             {
