@@ -193,17 +193,17 @@ namespace Sap.Plc.DataModel.Services
             property.ThrowIfNull(nameof(property));
 
             var modelClassName = GetAnnotationForClass(modelType);
-            var theProperty = GetAnnotationForProperty(property.DeclaringType, property.Name);
+            var propertyAnnotation = GetAnnotationForProperty(property.DeclaringType, property.Name);
 
             // If either annotation is missing, the result is an empty string rather than a partial
             // path.
-            if (string.IsNullOrWhiteSpace(modelClassName) || string.IsNullOrWhiteSpace(theProperty))
+            if (string.IsNullOrWhiteSpace(modelClassName) || string.IsNullOrWhiteSpace(propertyAnnotation))
             {
                 return string.Empty;
             }
 
             // For example "Item" and "Price" give "ITEM.PRICE".
-            return (modelClassName + "." + theProperty).ToUpperInvariant();
+            return (modelClassName + "." + propertyAnnotation).ToUpperInvariant();
         }
 
         /// <summary>
@@ -411,16 +411,16 @@ namespace Sap.Plc.DataModel.Services
                 {
                     // The interface seed is replaced by the first implementer. After that, the current
                     // candidate is kept only while the next one derives from it.
-                    var undeltaModelType = AnnotatedTypesCache
+                    var concreteType = AnnotatedTypesCache
                         .Where(modelType.IsAssignableFrom)
                         .Aggregate(modelType, (candidate1, candidate2) => candidate2.IsSubclassOf(candidate1) ? candidate1 : candidate2);
 
                     // The found class is returned only when its base no longer implements the
                     // interface. If not, or if there is no annotated implementer, the interface itself
                     // comes back.
-                    if (!modelType.IsAssignableFrom(undeltaModelType.BaseType))
+                    if (!modelType.IsAssignableFrom(concreteType.BaseType))
                     {
-                        return undeltaModelType;
+                        return concreteType;
                     }
                 }
             }
@@ -655,11 +655,8 @@ namespace Sap.Plc.DataModel.Services
             {
                 // Name is the CLR type name, while AttributeDefinition is the annotation used in
                 // database paths.
-                var name = annotatedType.Name;
-                var definition = atr.MetadataPropertyName;
-
-                result.Name = name;
-                result.AttributeDefinition = definition;
+                result.Name = annotatedType.Name;
+                result.AttributeDefinition = atr.MetadataPropertyName;
             }
 
             return result;
@@ -756,11 +753,9 @@ namespace Sap.Plc.DataModel.Services
             {
                 lock (AnnotatedTypesCache)
                 {
-                    var undeltaModelType = AnnotatedTypesCache
+                    return AnnotatedTypesCache
                       .Where(t => t.IsAssignableFrom(modelType))
                       .Aggregate(modelType, (candidate1, candidate2) => candidate2.IsSubclassOf(candidate1) ? candidate1 : candidate2);
-
-                    return undeltaModelType;
                 }
             }
 
