@@ -450,11 +450,11 @@ namespace Sap.Plc.DataModel.Services
         /// Generates the data paths and binding paths for a type.
         /// </summary>
         /// <param name="annotatedType">the type from which the paths shall be generated</param>
-        /// <param name="oldType">mostly equals the annotated type, but if the type derives from plcobject the old type needs to be cached</param>
+        /// <param name="initialType">mostly equals the annotated type, but if the type derives from plcobject the initial type needs to be cached</param>
         /// <param name="parsedTypes">list on all types that are parsed</param>
         /// <param name="parserContext">the context of the attribute parser</param>
         /// <returns>a enumerable of PlcPropertyMetadata</returns>
-        private static Dictionary<string, PlcPropertyMetadata> ParseAnnotationsRecursive(Type annotatedType, Type oldType, List<Type> parsedTypes, AttributeParserContext parserContext)
+        private static Dictionary<string, PlcPropertyMetadata> ParseAnnotationsRecursive(Type annotatedType, Type initialType, List<Type> parsedTypes, AttributeParserContext parserContext)
         {
             var properties = new Dictionary<string, PlcPropertyMetadata>();
             // The list is copied so that only the ancestors of this branch count as visited. Two
@@ -471,12 +471,12 @@ namespace Sap.Plc.DataModel.Services
                 var currentContext = parserContext.CreateCopyAndAddClassAnnotationPath(classAnnotation);
                 // InitialType is always the root type, so every registered path records the object
                 // it starts from.
-                currentContext.InitialType = oldType;
+                currentContext.InitialType = initialType;
                 // The first registration of a class path wins. Later types reaching the same path
                 // do not replace its owner.
                 RegisterCustomPathInfo(currentContext);
                 properties.AddRange(ParseAnnotatedPrimitiveProperties(annotatedType, currentContext));
-                properties.AddRange(ParseAnnotatedComplexProperties(annotatedType, oldType, newlyParsedTypes, currentContext));
+                properties.AddRange(ParseAnnotatedComplexProperties(annotatedType, initialType, newlyParsedTypes, currentContext));
             }
 
             return properties;
@@ -519,11 +519,11 @@ namespace Sap.Plc.DataModel.Services
         /// Parses the annotated complex properties and return meatadata paths as a dictionary.
         /// </summary>
         /// <param name="annotatedType">Current Type to parse</param>
-        /// <param name="oldType">First parsed type</param>
+        /// <param name="initialType">First parsed type</param>
         /// <param name="parsedTypes">List of parsed types</param>
         /// <param name="parserContext">path context of the attribute parser</param>
         /// <returns>Dictionary of metadata paths mapped by PlcPropertyMetadata</returns>
-        private static Dictionary<string, PlcPropertyMetadata> ParseAnnotatedComplexProperties(Type annotatedType, Type oldType, List<Type> parsedTypes, AttributeParserContext parserContext)
+        private static Dictionary<string, PlcPropertyMetadata> ParseAnnotatedComplexProperties(Type annotatedType, Type initialType, List<Type> parsedTypes, AttributeParserContext parserContext)
         {
             var bindingPaths = new Dictionary<string, PlcPropertyMetadata>();
 
@@ -556,7 +556,7 @@ namespace Sap.Plc.DataModel.Services
                     // The complex property's annotation and name extend the paths before its own
                     // type is parsed.
                     var complexPropertyContext = parserContext.AddPrimitiveProperty(propertyAnnotation);
-                    bindingPaths.AddRange(ParseAnnotationsRecursive(complexPropertyType, oldType, parsedTypes, complexPropertyContext));
+                    bindingPaths.AddRange(ParseAnnotationsRecursive(complexPropertyType, initialType, parsedTypes, complexPropertyContext));
                 }
             }
 
