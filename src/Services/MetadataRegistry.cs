@@ -231,16 +231,16 @@ namespace Sap.Plc.DataModel.Services
         /// <returns></returns>
         public static List<PlcPropertyMetadata> GetSubclassFieldsForModelType(Type modelType, Type submodelType)
         {
-            var conversationId = modelType.FullName + ";" + submodelType.Name;
-            if (ComplexFieldPropertiesCache.ContainsKey(conversationId))
+            var cacheKey = modelType.FullName + ";" + submodelType.Name;
+            if (ComplexFieldPropertiesCache.ContainsKey(cacheKey))
             {
-                return ComplexFieldPropertiesCache[conversationId];
+                return ComplexFieldPropertiesCache[cacheKey];
             }
 
             var result = GetSubclassFieldsForModelTypeOnly(modelType, submodelType).ToList();
 
             // Add result to cache
-            ComplexFieldPropertiesCache[conversationId] = result.ToList();
+            ComplexFieldPropertiesCache[cacheKey] = result.ToList();
 
             return result;
         }
