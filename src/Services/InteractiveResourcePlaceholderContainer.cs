@@ -35,14 +35,14 @@ namespace Sap.Plc.DataModel.Services
         /// <summary>
         /// The first Add for a key creates its list; further adds append, and duplicates are kept.
         /// </summary>
-        public static void Add(string key, (ResourcePlaceholder, string) placehorderAndValue)
+        public static void Add(string key, (ResourcePlaceholder, string) placeholderAndValue)
         {
             if (!resources.ContainsKey(key))
             {
                 resources[key] = new List<(ResourcePlaceholder, string)>();
             }
 
-            resources[key].Add(placehorderAndValue);
+            resources[key].Add(placeholderAndValue);
         }
 
         public static void Remove(string key)
