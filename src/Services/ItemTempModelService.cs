@@ -922,11 +922,11 @@ namespace Sap.Plc.DataModel.Services
         /// </summary>
         /// <param name="validForNewCategory">Determines if flag is valid.</param>
         /// <param name="oldValue">Old value of the flag.</param>
-        /// <param name="IsRolledUpValue">Determines if the metadata object is rolled up.</param>
+        /// <param name="isRolledUpValue">Determines if the metadata object is rolled up.</param>
         /// <param name="usesFormulaForNewCategory">Tells if the new category contains a formula in the metadata.</param>
         /// <param name="isAssembly">Tells if the item temp model object is an assembly.</param>
         /// <returns>The new flag value.</returns>
-        internal bool? DetermineIsManualFlag(bool validForNewCategory, bool? oldValue, bool IsRolledUpValue, bool usesFormulaForNewCategory, bool isAssembly)
+        internal bool? DetermineIsManualFlag(bool validForNewCategory, bool? oldValue, bool isRolledUpValue, bool usesFormulaForNewCategory, bool isAssembly)
         {
             // Order matters: validity is checked first, so a field hidden for the category always
             // gets null. A rolled-up assembly field then always gets false, even if it has a
@@ -938,7 +938,7 @@ namespace Sap.Plc.DataModel.Services
                 return null;
             }
 
-            if (isAssembly && IsRolledUpValue)
+            if (isAssembly && isRolledUpValue)
             {
                 return false;
             }
