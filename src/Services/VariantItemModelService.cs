@@ -28,9 +28,9 @@ namespace Sap.Plc.DataModel.Services
         /// <summary>
         /// Adjust the subset of metadata for calculation item
         /// </summary>
-        /// <param name="itemTempModel">itemTempModel</param>
+        /// <param name="variantItem">variantItem</param>
         /// <param name="baseItem">baseItem</param>
-        public void AdjustMetadataAttributesInItem(VariantItemModel itemTempModel, ItemModel baseItem)
+        public void AdjustMetadataAttributesInItem(VariantItemModel variantItem, ItemModel baseItem)
         {
             var categoryMetadataAttr =
                 MetadataRegistry.GetItemCategoryMetadataAttributes(baseItem.ItemCategory.Template);
@@ -43,7 +43,7 @@ namespace Sap.Plc.DataModel.Services
                 return;
             }
 
-            itemTempModel.MetadataAttributes = SelectItemCategoryContextMetadata(baseItem.IsAssembly, categoryMetadataAttr);
+            variantItem.MetadataAttributes = SelectItemCategoryContextMetadata(baseItem.IsAssembly, categoryMetadataAttr);
         }
 
         private Dictionary<string, PropertyMetadataAttributes> SelectItemCategoryContextMetadata(bool isAssembly, ItemCategoryMetadataAttributes categoryMetadata)
