@@ -390,9 +390,8 @@ namespace Sap.Plc.DataModel.Services
 				// metadata; a null or non-enriched value gives no messages.
 				if (Attribute.IsDefined(property, typeof(MetadataAttribute)) && typeof(IMetadataEnrichedObject).IsAssignableFrom(property.PropertyType))
 				{
-					if (value is IMetadataEnrichedObject)
+					if (value is IMetadataEnrichedObject complexObjectToValidate)
 					{
-						var complexObjectToValidate = value as IMetadataEnrichedObject;
 						return this.ValidateComplexModelProperty(objectToValidate, property, complexObjectToValidate);
 					}
 					else
