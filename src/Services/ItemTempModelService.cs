@@ -620,11 +620,9 @@ namespace Sap.Plc.DataModel.Services
         /// <returns>The changed values in a dictionary: old standard fields in Dictionary&lt;PropertyInfo, object>, old custom fields in Dictionary&lt;ICustomFieldValue, Dictionary&lt;string, object>>.</returns>
         private Tuple<Dictionary<PropertyInfo, object>, Dictionary<ICustomFieldValue, Dictionary<CustomFieldComponent, object>>> DetermineValues(ItemTempModel itemTempModel, bool trackChanges = false, Dictionary<string, bool> validForOldCategory = null)
         {
-            Dictionary<ICustomFieldValue, Dictionary<CustomFieldComponent, object>> changedCustomFields = null;
-
             var changedStandardFields = this.DetermineIsManualFlagForStandardFields(itemTempModel, trackChanges, validForOldCategory);
 
-            changedCustomFields = this.DetermineValuesForCustomFields(itemTempModel, trackChanges, validForOldCategory);
+            var changedCustomFields = this.DetermineValuesForCustomFields(itemTempModel, trackChanges, validForOldCategory);
 
             return new Tuple<Dictionary<PropertyInfo, object>, Dictionary<ICustomFieldValue, Dictionary<CustomFieldComponent, object>>>(changedStandardFields, changedCustomFields);
         }
