@@ -132,8 +132,7 @@ namespace Sap.Plc.DataModel.Services
 
         private void CopyVariantItems(VariantModel target, VariantModel source, CalculationVersionModel calculationVersionModel)
         {
-            var newItems = source.VariantItems.ToList();
-            var variantItemModels = VariantItemModelService.CreateAsCopyVariantItemModels(newItems);
+            var variantItemModels = VariantItemModelService.CreateAsCopyVariantItemModels(source.VariantItems.ToList());
 
             // Items are added only if one of the copies has the base version's root id; otherwise
             // the new variant stays empty.
