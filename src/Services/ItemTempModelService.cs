@@ -620,11 +620,9 @@ namespace Sap.Plc.DataModel.Services
         /// <returns>The changed values in a dictionary: old standard fields in Dictionary&lt;PropertyInfo, object>, old custom fields in Dictionary&lt;ICustomFieldValue, Dictionary&lt;string, object>>.</returns>
         private Tuple<Dictionary<PropertyInfo, object>, Dictionary<ICustomFieldValue, Dictionary<CustomFieldComponent, object>>> DetermineValues(ItemTempModel itemTempModel, bool trackChanges = false, Dictionary<string, bool> validForOldCategory = null)
         {
-            Dictionary<ICustomFieldValue, Dictionary<CustomFieldComponent, object>> changedCustomFields = null;
-
             var changedStandardFields = this.DetermineIsManualFlagForStandardFields(itemTempModel, trackChanges, validForOldCategory);
 
-            changedCustomFields = this.DetermineValuesForCustomFields(itemTempModel, trackChanges, validForOldCategory);
+            var changedCustomFields = this.DetermineValuesForCustomFields(itemTempModel, trackChanges, validForOldCategory);
 
             return new Tuple<Dictionary<PropertyInfo, object>, Dictionary<ICustomFieldValue, Dictionary<CustomFieldComponent, object>>>(changedStandardFields, changedCustomFields);
         }
@@ -922,11 +920,11 @@ namespace Sap.Plc.DataModel.Services
         /// </summary>
         /// <param name="validForNewCategory">Determines if flag is valid.</param>
         /// <param name="oldValue">Old value of the flag.</param>
-        /// <param name="IsRolledUpValue">Determines if the metadata object is rolled up.</param>
+        /// <param name="isRolledUpValue">Determines if the metadata object is rolled up.</param>
         /// <param name="usesFormulaForNewCategory">Tells if the new category contains a formula in the metadata.</param>
         /// <param name="isAssembly">Tells if the item temp model object is an assembly.</param>
         /// <returns>The new flag value.</returns>
-        internal bool? DetermineIsManualFlag(bool validForNewCategory, bool? oldValue, bool IsRolledUpValue, bool usesFormulaForNewCategory, bool isAssembly)
+        internal bool? DetermineIsManualFlag(bool validForNewCategory, bool? oldValue, bool isRolledUpValue, bool usesFormulaForNewCategory, bool isAssembly)
         {
             // Order matters: validity is checked first, so a field hidden for the category always
             // gets null. A rolled-up assembly field then always gets false, even if it has a
@@ -938,7 +936,7 @@ namespace Sap.Plc.DataModel.Services
                 return null;
             }
 
-            if (isAssembly && IsRolledUpValue)
+            if (isAssembly && isRolledUpValue)
             {
                 return false;
             }

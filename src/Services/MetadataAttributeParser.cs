@@ -193,17 +193,17 @@ namespace Sap.Plc.DataModel.Services
             property.ThrowIfNull(nameof(property));
 
             var modelClassName = GetAnnotationForClass(modelType);
-            var theProperty = GetAnnotationForProperty(property.DeclaringType, property.Name);
+            var propertyAnnotation = GetAnnotationForProperty(property.DeclaringType, property.Name);
 
             // If either annotation is missing, the result is an empty string rather than a partial
             // path.
-            if (string.IsNullOrWhiteSpace(modelClassName) || string.IsNullOrWhiteSpace(theProperty))
+            if (string.IsNullOrWhiteSpace(modelClassName) || string.IsNullOrWhiteSpace(propertyAnnotation))
             {
                 return string.Empty;
             }
 
             // For example "Item" and "Price" give "ITEM.PRICE".
-            return (modelClassName + "." + theProperty).ToUpperInvariant();
+            return (modelClassName + "." + propertyAnnotation).ToUpperInvariant();
         }
 
         /// <summary>
@@ -243,9 +243,9 @@ namespace Sap.Plc.DataModel.Services
                 // Base types are walked from the most derived upward. The first ordinal,
                 // case-sensitive annotation match wins, and the property is looked up by that CLR
                 // name.
-                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var metadataAttributePropertyCacheModelType))
+                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var cachedAttributes))
                 {
-                    foreach (var keyValuePair in metadataAttributePropertyCacheModelType)
+                    foreach (var keyValuePair in cachedAttributes)
                     {
                         if (keyValuePair.Value.MetadataPropertyName == metadataAttributeAnnotationName)
                         {
@@ -322,9 +322,9 @@ namespace Sap.Plc.DataModel.Services
 
             while (modelType != null)
             {
-                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var metadataAttributePropertyCacheModelType))
+                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var cachedAttributes))
                 {
-                    var cacheitem = metadataAttributePropertyCacheModelType.FirstOrDefault(v => v.Value.MetadataPropertyName.Equals(metadataPropertyName));
+                    var cacheitem = cachedAttributes.FirstOrDefault(v => v.Value.MetadataPropertyName.Equals(metadataPropertyName));
 
                     // A default KeyValuePair has a null key, so equality with it means nothing was
                     // found.
@@ -356,8 +356,8 @@ namespace Sap.Plc.DataModel.Services
             while (modelType != null)
             {
                 // The nearest type in the hierarchy that has the property name cached wins.
-                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var metadataAttributePropertyCacheModelType)
-                    && metadataAttributePropertyCacheModelType.TryGetValue(propertyName, out var metadataAttribute))
+                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var cachedAttributes)
+                    && cachedAttributes.TryGetValue(propertyName, out var metadataAttribute))
                 {
                     return metadataAttribute;
                 }
@@ -381,9 +381,9 @@ namespace Sap.Plc.DataModel.Services
             // is enumerated. Base-type attributes follow those of derived types.
             while (modelType != null)
             {
-                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var cachemodelType))
+                if (MetadataAttributePropertyCache.TryGetValue(modelType, out var cachedAttributes))
                 {
-                    foreach (var keyValuePair in cachemodelType)
+                    foreach (var keyValuePair in cachedAttributes)
                     {
                         // The empty key holds the class attribute, which is not a property, so it
                         // is skipped.
@@ -411,16 +411,16 @@ namespace Sap.Plc.DataModel.Services
                 {
                     // The interface seed is replaced by the first implementer. After that, the current
                     // candidate is kept only while the next one derives from it.
-                    var undeltaModelType = AnnotatedTypesCache
+                    var concreteType = AnnotatedTypesCache
                         .Where(modelType.IsAssignableFrom)
                         .Aggregate(modelType, (candidate1, candidate2) => candidate2.IsSubclassOf(candidate1) ? candidate1 : candidate2);
 
                     // The found class is returned only when its base no longer implements the
                     // interface. If not, or if there is no annotated implementer, the interface itself
                     // comes back.
-                    if (!modelType.IsAssignableFrom(undeltaModelType.BaseType))
+                    if (!modelType.IsAssignableFrom(concreteType.BaseType))
                     {
-                        return undeltaModelType;
+                        return concreteType;
                     }
                 }
             }
@@ -450,11 +450,11 @@ namespace Sap.Plc.DataModel.Services
         /// Generates the data paths and binding paths for a type.
         /// </summary>
         /// <param name="annotatedType">the type from which the paths shall be generated</param>
-        /// <param name="oldType">mostly equals the annotated type, but if the type derives from plcobject the old type needs to be cached</param>
+        /// <param name="initialType">mostly equals the annotated type, but if the type derives from plcobject the initial type needs to be cached</param>
         /// <param name="parsedTypes">list on all types that are parsed</param>
         /// <param name="parserContext">the context of the attribute parser</param>
         /// <returns>a enumerable of PlcPropertyMetadata</returns>
-        private static Dictionary<string, PlcPropertyMetadata> ParseAnnotationsRecursive(Type annotatedType, Type oldType, List<Type> parsedTypes, AttributeParserContext parserContext)
+        private static Dictionary<string, PlcPropertyMetadata> ParseAnnotationsRecursive(Type annotatedType, Type initialType, List<Type> parsedTypes, AttributeParserContext parserContext)
         {
             var properties = new Dictionary<string, PlcPropertyMetadata>();
             // The list is copied so that only the ancestors of this branch count as visited. Two
@@ -471,12 +471,12 @@ namespace Sap.Plc.DataModel.Services
                 var currentContext = parserContext.CreateCopyAndAddClassAnnotationPath(classAnnotation);
                 // InitialType is always the root type, so every registered path records the object
                 // it starts from.
-                currentContext.InitialType = oldType;
+                currentContext.InitialType = initialType;
                 // The first registration of a class path wins. Later types reaching the same path
                 // do not replace its owner.
                 RegisterCustomPathInfo(currentContext);
                 properties.AddRange(ParseAnnotatedPrimitiveProperties(annotatedType, currentContext));
-                properties.AddRange(ParseAnnotatedComplexProperties(annotatedType, oldType, newlyParsedTypes, currentContext));
+                properties.AddRange(ParseAnnotatedComplexProperties(annotatedType, initialType, newlyParsedTypes, currentContext));
             }
 
             return properties;
@@ -519,11 +519,11 @@ namespace Sap.Plc.DataModel.Services
         /// Parses the annotated complex properties and return meatadata paths as a dictionary.
         /// </summary>
         /// <param name="annotatedType">Current Type to parse</param>
-        /// <param name="oldType">First parsed type</param>
+        /// <param name="initialType">First parsed type</param>
         /// <param name="parsedTypes">List of parsed types</param>
         /// <param name="parserContext">path context of the attribute parser</param>
         /// <returns>Dictionary of metadata paths mapped by PlcPropertyMetadata</returns>
-        private static Dictionary<string, PlcPropertyMetadata> ParseAnnotatedComplexProperties(Type annotatedType, Type oldType, List<Type> parsedTypes, AttributeParserContext parserContext)
+        private static Dictionary<string, PlcPropertyMetadata> ParseAnnotatedComplexProperties(Type annotatedType, Type initialType, List<Type> parsedTypes, AttributeParserContext parserContext)
         {
             var bindingPaths = new Dictionary<string, PlcPropertyMetadata>();
 
@@ -556,7 +556,7 @@ namespace Sap.Plc.DataModel.Services
                     // The complex property's annotation and name extend the paths before its own
                     // type is parsed.
                     var complexPropertyContext = parserContext.AddPrimitiveProperty(propertyAnnotation);
-                    bindingPaths.AddRange(ParseAnnotationsRecursive(complexPropertyType, oldType, parsedTypes, complexPropertyContext));
+                    bindingPaths.AddRange(ParseAnnotationsRecursive(complexPropertyType, initialType, parsedTypes, complexPropertyContext));
                 }
             }
 
@@ -630,9 +630,9 @@ namespace Sap.Plc.DataModel.Services
         {
             // GetOrAdd leaves an entry even for unannotated types, so the cache can hold types
             // with empty dictionaries.
-            var metadataAttributePropertyCacheTypeAnnotatedType = MetadataAttributePropertyCache.GetOrAdd(annotatedType, new Dictionary<string, MetadataAttribute>());
+            var cachedAttributes = MetadataAttributePropertyCache.GetOrAdd(annotatedType, new Dictionary<string, MetadataAttribute>());
 
-            if (!metadataAttributePropertyCacheTypeAnnotatedType.ContainsKey(string.Empty))
+            if (!cachedAttributes.ContainsKey(string.Empty))
             {
                 // Class attributes are inherited from base classes; property attributes below are
                 // read with inherit set to false.
@@ -642,24 +642,21 @@ namespace Sap.Plc.DataModel.Services
                 // the new entry replaces it.
                 if (attributeOnClass != null)
                 {
-                    metadataAttributePropertyCacheTypeAnnotatedType = MetadataAttributePropertyCache.AddOrUpdate(annotatedType, new Dictionary<string, MetadataAttribute> { [string.Empty] = attributeOnClass },
+                    cachedAttributes = MetadataAttributePropertyCache.AddOrUpdate(annotatedType, new Dictionary<string, MetadataAttribute> { [string.Empty] = attributeOnClass },
                         (type, cached) => new Dictionary<string, MetadataAttribute>(cached) { [string.Empty] = attributeOnClass });
                 }
             }
 
             var result = new MetadataAttributeInfo();
 
-            metadataAttributePropertyCacheTypeAnnotatedType.TryGetValue(string.Empty, out var atr);
+            cachedAttributes.TryGetValue(string.Empty, out var atr);
 
             if (atr != null)
             {
                 // Name is the CLR type name, while AttributeDefinition is the annotation used in
                 // database paths.
-                var name = annotatedType.Name;
-                var definition = atr.MetadataPropertyName;
-
-                result.Name = name;
-                result.AttributeDefinition = definition;
+                result.Name = annotatedType.Name;
+                result.AttributeDefinition = atr.MetadataPropertyName;
             }
 
             return result;
@@ -667,9 +664,9 @@ namespace Sap.Plc.DataModel.Services
 
         private static MetadataAttributeInfo GetPropertyAnnotation(PropertyInfo property)
         {
-            var metadataAttributePropertyCachePropertyDeclaringType = MetadataAttributePropertyCache.GetOrAdd(property.DeclaringType, new Dictionary<string, MetadataAttribute>());
+            var cachedAttributes = MetadataAttributePropertyCache.GetOrAdd(property.DeclaringType, new Dictionary<string, MetadataAttribute>());
 
-            if (!metadataAttributePropertyCachePropertyDeclaringType.ContainsKey(property.Name))
+            if (!cachedAttributes.ContainsKey(property.Name))
             {
                 // Only an attribute found on the property itself is cached. A property without one
                 // yields an empty info whose fields are left at their defaults.
@@ -677,13 +674,13 @@ namespace Sap.Plc.DataModel.Services
 
                 if (attributeOnProperty != null && !string.IsNullOrEmpty(property.Name))
                 {
-                    metadataAttributePropertyCachePropertyDeclaringType = MetadataAttributePropertyCache.AddOrUpdate(property.DeclaringType, new Dictionary<string, MetadataAttribute> { [property.Name] = attributeOnProperty },
+                    cachedAttributes = MetadataAttributePropertyCache.AddOrUpdate(property.DeclaringType, new Dictionary<string, MetadataAttribute> { [property.Name] = attributeOnProperty },
                         (type, cached) => new Dictionary<string, MetadataAttribute>(cached) { [property.Name] = attributeOnProperty });
                 }
             }
 
             var result = new MetadataAttributeInfo();
-            metadataAttributePropertyCachePropertyDeclaringType.TryGetValue(property.Name, out var atr);
+            cachedAttributes.TryGetValue(property.Name, out var atr);
 
             if (atr != null)
             {
@@ -756,11 +753,9 @@ namespace Sap.Plc.DataModel.Services
             {
                 lock (AnnotatedTypesCache)
                 {
-                    var undeltaModelType = AnnotatedTypesCache
+                    return AnnotatedTypesCache
                       .Where(t => t.IsAssignableFrom(modelType))
                       .Aggregate(modelType, (candidate1, candidate2) => candidate2.IsSubclassOf(candidate1) ? candidate1 : candidate2);
-
-                    return undeltaModelType;
                 }
             }
 
