@@ -735,33 +735,31 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         {
             get
             {
-                decimal num;
+                decimal variablePortion;
                 // Each price portion is picked by its IsManual flag: when the flag is null the
                 // calculated value wins if present, else the entered value; when the flag is true
                 // the entered value is used unless the price split is active; when false the
                 // calculated value is used. A missing value counts as zero, so Price is never
                 // null. Example: fixed entered 10, fixed calculated 12, flag true, split inactive
                 // gives 10; turning the split on gives 12.
-                decimal num1 = !this.PriceFixedPortionIsManual.HasValue ? (this.PriceFixedPortionCalculated ?? this.PriceFixedPortion.GetValueOrDefault()) : (!this.PriceFixedPortionIsManual.Value || this.IsPriceSplitActive ? this.PriceFixedPortionCalculated.GetValueOrDefault() : this.PriceFixedPortion.GetValueOrDefault());
+                decimal fixedPortion = !this.PriceFixedPortionIsManual.HasValue ? (this.PriceFixedPortionCalculated ?? this.PriceFixedPortion.GetValueOrDefault()) : (!this.PriceFixedPortionIsManual.Value || this.IsPriceSplitActive ? this.PriceFixedPortionCalculated.GetValueOrDefault() : this.PriceFixedPortion.GetValueOrDefault());
                 bool? priceVariablePortionIsManual = this.PriceVariablePortionIsManual;
                 if (!priceVariablePortionIsManual.HasValue)
                 {
                     decimal? priceVariablePortionCalculated = this.PriceVariablePortionCalculated;
-                    num = (priceVariablePortionCalculated.HasValue ? priceVariablePortionCalculated.GetValueOrDefault() : this.PriceVariablePortion.GetValueOrDefault());
+                    variablePortion = (priceVariablePortionCalculated.HasValue ? priceVariablePortionCalculated.GetValueOrDefault() : this.PriceVariablePortion.GetValueOrDefault());
                 }
                 else
                 {
-                    priceVariablePortionIsManual = this.PriceVariablePortionIsManual;
                     // With the price split active the calculated variable portion is always used,
                     // even when the flag says manual, mirroring the fixed portion rule above.
-                    num = !priceVariablePortionIsManual.Value || this.IsPriceSplitActive ? this.PriceVariablePortionCalculated.GetValueOrDefault() : this.PriceVariablePortion.GetValueOrDefault();
+                    variablePortion = !priceVariablePortionIsManual.Value || this.IsPriceSplitActive ? this.PriceVariablePortionCalculated.GetValueOrDefault() : this.PriceVariablePortion.GetValueOrDefault();
                 }
 
-                decimal num2 = num;
                 // Fixed plus variable, for example 10 + 5 gives 15. Every setter that feeds this
                 // getter raises a change for "Price", since Price has no setter of its own to do
                 // it.
-                return num1 + num2;
+                return fixedPortion + variablePortion;
             }
         }
 
@@ -1670,9 +1668,9 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
             if (this.PriceComponents != null)
             {
                 clone.PriceComponents = new ObservableCollectionExtension<PriceComponent>();
-                foreach (var priceComponents in this.PriceComponents)
+                foreach (var priceComponent in this.PriceComponents)
                 {
-                    clone.PriceComponents.Add(priceComponents.Clone() as PriceComponent);
+                    clone.PriceComponents.Add(priceComponent.Clone() as PriceComponent);
                 }
             }
 
