@@ -171,7 +171,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         /// Chains to the id constructor with -1, so a calculation built this way always starts
         /// unsaved.
         /// </summary>
-        internal CalculationModel() : this(-1)
+        internal CalculationModel() : this(UndefinedId)
         {
         }
 

@@ -66,7 +66,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         /// The report currency of the base calculation.
         /// </param>
         public CalculationVersionTempModel(CalculationVersionTempModelService modelService, CalculationModel calculation, Currency currency = null)
-            : base(-1)
+            : base(UndefinedId)
         {
             ModelService = modelService;
             // Passes null for both strategies, which leaves them to SetDefaults.
@@ -93,7 +93,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         /// The activity price strategy.
         /// </param>
         public CalculationVersionTempModel(CalculationVersionTempModelService modelService, CalculationModel calculation, Currency currency = null, PriceDeterminationStrategy materialStrategy = null, PriceDeterminationStrategy activityStrategy = null)
-            : base(-1)
+            : base(UndefinedId)
         {
             // This overload and the three-argument one both accept (service, calculation) or
             // (service, calculation, currency); such calls are ambiguous and will not compile

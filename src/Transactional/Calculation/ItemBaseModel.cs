@@ -1618,7 +1618,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
 
         /// <inheritdoc />
         protected ItemBaseModel()
-            : this(-1)
+            : this(UndefinedId)
         {
         }
 

@@ -18,7 +18,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         /// <summary>
         /// Id -1 marks an item built without an id.
         /// </summary>
-        internal ItemModel(params ItemModel[] initialChildren) : this(-1, initialChildren)
+        internal ItemModel(params ItemModel[] initialChildren) : this(UndefinedId, initialChildren)
         {
         }
 

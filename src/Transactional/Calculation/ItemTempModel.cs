@@ -43,7 +43,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         }
 
         internal ItemTempModel(params ItemTempModel[] initialChildren)
-            : this(-1, initialChildren)
+            : this(UndefinedId, initialChildren)
         {
         }
 
@@ -66,7 +66,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         /// are initialized, because those steps read them.
         /// </summary>
         public ItemTempModel(CustomItemCategory itemCategory, CalculationVersionTempModel calculationVersion)
-            : this(-1)
+            : this(UndefinedId)
         {
             CalculationVersion = calculationVersion;
             ItemCategory = itemCategory;
