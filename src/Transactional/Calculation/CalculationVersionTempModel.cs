@@ -29,7 +29,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
             ModelService = modelService;
             // SetDefaults runs inside the constructor, before subclass state exists; it must not
             // rely on anything set after this line.
-            modelService.SetDefaults(this, id, (CalculationModel)null);
+            modelService.SetDefaults(this, id, null);
         }
 
         /// <summary>

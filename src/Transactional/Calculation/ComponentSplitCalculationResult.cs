@@ -12,7 +12,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         /// Starts at zero, not null, so an unset comparison total reads the same as one reset by
         /// Clear.
         /// </summary>
-        private Decimal? comparisonTotal = (Decimal)0;
+        private Decimal? comparisonTotal = 0m;
         public Decimal? ComparisonTotal
 		{
 			get => this.comparisonTotal;
@@ -40,7 +40,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
 			set => this.Set(ref this.normalizedValue, value, nameof(NormalizedValue));
 		}
 
-		private Decimal? comparisonTotal2 = (Decimal)0;
+		private Decimal? comparisonTotal2 = 0m;
 		public Decimal? ComparisonTotal2
 		{
 			get => this.comparisonTotal2;
@@ -68,7 +68,7 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
 			set => this.Set(ref this.normalizedValue2, value, nameof(NormalizedValue2));
 		}
 
-		private Decimal? comparisonTotal3 = (Decimal)0;
+		private Decimal? comparisonTotal3 = 0m;
 		public Decimal? ComparisonTotal3
 		{
 			get => this.comparisonTotal3;
@@ -108,17 +108,17 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
 			this.NormalizedValue = 0;
 			// Reset to zero rather than null, matching the field initializers; each assignment
 			// goes through Set, so change notification can fire per property.
-			this.ComparisonTotal = (Decimal?)(Decimal)0;
+			this.ComparisonTotal = 0m;
 
 			this.MaxRange2 = 0;
 			this.MinRange2 = 0;
 			this.NormalizedValue2 = 0;
-			this.ComparisonTotal2 = (Decimal?)(Decimal)0;
+			this.ComparisonTotal2 = 0m;
 
             this.MaxRange3 = 0;
 			this.MinRange3 = 0;
 			this.NormalizedValue3 = 0;
-			this.ComparisonTotal3 = (Decimal?)(Decimal)0;
+			this.ComparisonTotal3 = 0m;
 		}
 	}
 }
