@@ -29,10 +29,10 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         /// <summary>
         /// Initializes a new instance of the <see cref="CalculationResult"/> class.
         /// </summary>
-        /// <param name="fixedPortition">
+        /// <param name="fixedPortion">
         /// The costing result's fixed portion.
         /// </param>
-        /// <param name="variablePortition">
+        /// <param name="variablePortion">
         /// The costing result's variable portion.
         /// </param>
         /// <param name="fixedPortion2">
@@ -47,12 +47,12 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
         /// <param name="variablePortion3">
         /// The third costing result's variable portion.
         /// </param>
-        public CalculationResult(decimal? fixedPortition, decimal? variablePortition, decimal? fixedPortion2, decimal? variablePortion2, decimal? fixedPortion3, decimal? variablePortion3)
+        public CalculationResult(decimal? fixedPortion, decimal? variablePortion, decimal? fixedPortion2, decimal? variablePortion2, decimal? fixedPortion3, decimal? variablePortion3)
         {
             // Goes through the protected setters, so a fresh instance already raises change
             // notifications for each portion and total.
-            this.FixedPortion = fixedPortition;
-            this.VariablePortion = variablePortition;
+            this.FixedPortion = fixedPortion;
+            this.VariablePortion = variablePortion;
             this.FixedPortion2 = fixedPortion2;
             this.VariablePortion2 = variablePortion2;
             this.FixedPortion3 = fixedPortion3;
