@@ -265,11 +265,11 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 		/// Adds items and forwards each item's change stream into the merged Changes. An item added
 		/// twice has its stream forwarded twice.
 		/// </summary>
-		public virtual void AddVariantItems(IList<VariantItemModel> itemToAdd)
+		public virtual void AddVariantItems(IList<VariantItemModel> itemsToAdd)
 		{
-			variantItems.AddRange(itemToAdd);
+			variantItems.AddRange(itemsToAdd);
 
-			foreach (var item in itemToAdd)
+			foreach (var item in itemsToAdd)
 			{
 				itemChanges.OnNext(item.ChangeTracker.Changes);
 			}

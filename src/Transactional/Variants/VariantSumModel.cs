@@ -66,13 +66,13 @@ namespace Sap.Plc.DataModel.Transactional.Variants
 		/// Items are flagged read-only before they are added, so they are locked by the time they
 		/// appear in the collection.
 		/// </summary>
-		public override void AddVariantItems(IList<VariantItemModel> itemToAdd)
+		public override void AddVariantItems(IList<VariantItemModel> itemsToAdd)
 		{
-			foreach (var item in itemToAdd)
+			foreach (var item in itemsToAdd)
 			{
 				item.IsReadOnly = true;
 			}
-			base.AddVariantItems(itemToAdd);
+			base.AddVariantItems(itemsToAdd);
 		}
 
 		public override void ClearTrackedChanges(bool resetId = false)
