@@ -306,13 +306,13 @@ namespace Sap.Plc.DataModel.Transactional.Calculation
                 {
                     // Assumes the container has a "Unit_Of_Measure" collection; the indexer result
                     // is not checked for null.
-                    this.MasterDataContainer["Unit_Of_Measure"].CollectionChanged += (sender, eventArgs) =>
+                    this.MasterDataContainer[MasterDataConstants.UnitOfMeasure].CollectionChanged += (sender, eventArgs) =>
                     {
                         this.unitOfMeasures = null;
                         this.OnChanged(nameof(this.UnitOfMeasures));
                     };
 
-                    this.MasterDataContainer["Currency"].CollectionChanged += (sender, eventArgs) =>
+                    this.MasterDataContainer[MasterDataConstants.Currency].CollectionChanged += (sender, eventArgs) =>
                     {
                         this.currencies = null;
                         this.OnChanged(nameof(this.Currencies));
