@@ -93,7 +93,7 @@ namespace Sap.Plc.DataModel.Master
         /// Performs additional operations on objects that were added to the container.
         /// </summary>
         /// <param name="businessObjects">The business objects.</param>
-        protected virtual void OnAddedRange(Type busienssObjectType, IEnumerable<IMasterModelBase> businessObjects)
+        protected virtual void OnAddedRange(Type businessObjectType, IEnumerable<IMasterModelBase> businessObjects)
         {
         }
 
@@ -130,15 +130,15 @@ namespace Sap.Plc.DataModel.Master
                 {
                     // Keys containing "*" are kept, so wildcard-style dummy entries survive this
                     // removal and are not reported in the returned lists.
-                    var ids = dummyObjects.Where(y => !y.GetKey().Contains("*"));
-                    var convert = ids.Select(x => x.GetKey()).ToList();
+                    var objectsToRemove = dummyObjects.Where(y => !y.GetKey().Contains("*"));
+                    var keysToRemove = objectsToRemove.Select(x => x.GetKey()).ToList();
 
-                    if (convert.Count() > 0)
+                    if (keysToRemove.Count() > 0)
                     {
-                        idList.Add(type, convert);
+                        idList.Add(type, keysToRemove);
                         // A type appears in the returned dictionary only if at least one dummy
                         // object without "*" in its key was removed for it.
-                        this.GetContainer(type).RemoveRange(ids);
+                        this.GetContainer(type).RemoveRange(objectsToRemove);
                     }
                 }
             }
@@ -252,11 +252,11 @@ namespace Sap.Plc.DataModel.Master
             // or base type reach the same collection that Add filled by runtime type.
             var type = MetadataAttributeParser.GetAnnotatedConcreteType(typeof(TObject));
 
-            var obj = this.GetContainer(type).GetObject(key, allowCreate, allowTemporary, isDummyObject);
-            if (obj != null)
+            var businessObject = this.GetContainer(type).GetObject(key, allowCreate, allowTemporary, isDummyObject);
+            if (businessObject != null)
             {
-                ((IPersistable)obj).IsPersisted = true;
-                return (TObject)Convert.ChangeType(obj, type);
+                ((IPersistable)businessObject).IsPersisted = true;
+                return (TObject)Convert.ChangeType(businessObject, type);
             }
 
             return default(TObject);
@@ -606,15 +606,15 @@ namespace Sap.Plc.DataModel.Master
                     return null;
                 }
 
-                if (this.entities.TryGetValue(keyStr, out var obj))
+                if (this.entities.TryGetValue(keyStr, out var businessObject))
                 {
-                    return obj;
+                    return businessObject;
                 }
 
                 // The constructor is invoked with the original key object rather than keyStr, so
                 // the key must already have the constructor's key type. A pure lookup (neither
                 // allowCreate nor allowTemporary) builds nothing and returns null on a miss.
-                obj = allowCreate || allowTemporary ? this.constructor.Invoke(new[] { key }) as MasterModelBase : null;
+                businessObject = allowCreate || allowTemporary ? this.constructor.Invoke(new[] { key }) as MasterModelBase : null;
                 
                 if (allowCreate)
                 {
@@ -622,24 +622,24 @@ namespace Sap.Plc.DataModel.Master
                     // yields a fresh instance.
                     if (key.ToString() == "*")
                     {
-                        obj.ObjectType = Enums.ObjectType.Wildcard;
-                        return obj;
+                        businessObject.ObjectType = Enums.ObjectType.Wildcard;
+                        return businessObject;
                     }
 
                     if (isDummyObject)
                     {
-                        obj.ObjectType = Enums.ObjectType.Dummy;
+                        businessObject.ObjectType = Enums.ObjectType.Dummy;
                     }
 
                     // GetOrAdd returns any entry that another thread added in the meantime, in
                     // place of the new object.
-                    return this.GetOrAdd(obj);
+                    return this.GetOrAdd(businessObject);
                 }
                 else if (allowTemporary)
                 {
-                    obj.ObjectType = Enums.ObjectType.Temporary;
+                    businessObject.ObjectType = Enums.ObjectType.Temporary;
                     // Temporary objects are never stored in the collection.
-                    return obj;
+                    return businessObject;
                 }
 
                 return null;
@@ -746,14 +746,14 @@ namespace Sap.Plc.DataModel.Master
                         // MasterModelBase, arrives at GetOrAdd as null and is returned unchanged.
                         // Neither case triggers a SetValue.
                         var value = info.GetValue(businessObject) as MasterModelBase;
-                        var value2 = this.container.GetOrAdd(value);
-                        if (!ReferenceEquals(value, value2))
+                        var sharedValue = this.container.GetOrAdd(value);
+                        if (!ReferenceEquals(value, sharedValue))
                         {
                             // The referenced object is replaced by the instance already held in
                             // the container, so that every holder shares one object per key. A
                             // referenced object that was not held yet is added to its own
                             // collection.
-                            info.SetValue(businessObject, value2);
+                            info.SetValue(businessObject, sharedValue);
                         }
                     }
                 }
