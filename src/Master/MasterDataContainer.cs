@@ -255,7 +255,7 @@ namespace Sap.Plc.DataModel.Master
             var businessObject = this.GetContainer(type).GetObject(key, allowCreate, allowTemporary, isDummyObject);
             if (businessObject != null)
             {
-                ((IPersistable)businessObject).IsPersisted = true;
+                businessObject.IsPersisted = true;
                 return (TObject)Convert.ChangeType(businessObject, type);
             }
 
@@ -701,9 +701,8 @@ namespace Sap.Plc.DataModel.Master
                     return true;
                 }
 
-                if (this.entities.TryGetValue(businessObject.GetKey(), out var obj))
+                if (this.entities.TryGetValue(businessObject.GetKey(), out foundObject))
                 {
-                    foundObject = obj;
                     return true;
                 }
 
