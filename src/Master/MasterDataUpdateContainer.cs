@@ -84,7 +84,7 @@ public class MasterDataUpdateContainer
       case ServerOperation.Delete:
         return this.deleted;
       default:
-        throw new ArgumentException(string.Format("Unsupported server operation: {0}", (object) serverOperation));
+        throw new ArgumentException(string.Format("Unsupported server operation: {0}", serverOperation));
     }
   }
 

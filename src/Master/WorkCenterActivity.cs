@@ -98,7 +98,7 @@ public class WorkCenterActivity : MasterModelBase<Tuple<WorkCenter, Process, Act
   {
     // Assumes that a work center which is present also has Plant and ControllingArea set. Missing
     // parts still leave the comma separators in place.
-    return ((object) this.WorkCenter == null ? string.Empty : string.Format("{0}, {1}, {2}", (object) this.WorkCenter.Id, (object) this.WorkCenter.Plant.Id, (object) this.WorkCenter.ControllingArea.Id)) + ", " + ((object) this.Activity == null ? string.Empty : this.Activity.Id) + ", " + ((object) this.Process == null ? string.Empty : this.Process.Id);
+    return (this.WorkCenter == null ? string.Empty : string.Format("{0}, {1}, {2}", this.WorkCenter.Id, this.WorkCenter.Plant.Id, this.WorkCenter.ControllingArea.Id)) + ", " + (this.Activity == null ? string.Empty : this.Activity.Id) + ", " + (this.Process == null ? string.Empty : this.Process.Id);
   }
 
   /// <summary>

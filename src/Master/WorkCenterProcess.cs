@@ -50,7 +50,7 @@ public class WorkCenterProcess : MasterModelBase<Tuple<WorkCenter, Process>>
   public override string ToString()
   {
     // Dereferences Plant and ControllingArea whenever WorkCenter is not null.
-    return ((object) this.WorkCenter == null ? string.Empty : this.WorkCenter.Id.ToString() + ", " + this.WorkCenter.Plant.Id.ToString() + ", " + this.WorkCenter.ControllingArea.Id.ToString()) + ", " + ((object) this.Process == null ? string.Empty : this.Process.Id.ToString());
+    return (this.WorkCenter == null ? string.Empty : this.WorkCenter.Id.ToString() + ", " + this.WorkCenter.Plant.Id.ToString() + ", " + this.WorkCenter.ControllingArea.Id.ToString()) + ", " + (this.Process == null ? string.Empty : this.Process.Id.ToString());
   }
 
   public override string GetKeyDescription()
