@@ -22,7 +22,7 @@ public class ActivityType : IdentifieableMasterModelBase<Tuple<string, Controlli
         this.Id = string.Empty;
       else
         this.Id = value.Item1;
-      this.ControllingArea = value?.Item2 ?? (ControllingArea) null;
+      this.ControllingArea = value?.Item2;
     }
   }
 
@@ -52,7 +52,7 @@ public class ActivityType : IdentifieableMasterModelBase<Tuple<string, Controlli
       // Clears Account when the area is removed, or when the account's area is missing or has a
       // different Id, so the pair always belongs to one area.
       if (value == null || this.Account != null && (this.Account.ControllingArea == null || this.Account.ControllingArea != null && this.Account.ControllingArea.Id != value.Id))
-        this.Account = (Account) null;
+        this.Account = null;
     }
   }
 

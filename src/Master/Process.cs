@@ -20,10 +20,10 @@ public class Process : IdentifieableMasterModelBase<Tuple<string, ControllingAre
       // A null key sets Id to null, unlike ActivityType, which sets an empty string. Code that
       // reads Id should handle null here.
       if (value == null)
-        this.Id = (string) null;
+        this.Id = null;
       else
         this.Id = value.Item1;
-      this.ControllingArea = value?.Item2 ?? (ControllingArea) null;
+      this.ControllingArea = value?.Item2;
     }
   }
 
@@ -54,7 +54,7 @@ public class Process : IdentifieableMasterModelBase<Tuple<string, ControllingAre
       // notice naming ControllingArea as the cause.
       if (value == null || this.Account != null && (this.Account.ControllingArea == null || this.Account.ControllingArea != null && this.Account.ControllingArea.Id != value.Id))
       {
-        this.Account = (Account) null;
+        this.Account = null;
         this.RaisePropertyValueReset("Account", nameof (ControllingArea));
       }
     }
