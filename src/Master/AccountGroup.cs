@@ -16,7 +16,7 @@ public class AccountGroup : MasterModelBase<int>
   /// <summary>
   /// New groups start with the Total cost portion rather than null.
   /// </summary>
-  private CostPortion? costPortion = new CostPortion?(Enums.CostPortion.Total);
+  private CostPortion? costPortion = Enums.CostPortion.Total;
   /// <summary>
   /// The ranges list is created once and exposed read-only, so callers edit the contents but cannot
   /// swap the list out.
@@ -60,7 +60,7 @@ public class AccountGroup : MasterModelBase<int>
     set => this.Set<CostPortion?>(ref this.costPortion, value, nameof (CostPortion));
   }
 
-  public IObservableCollectionExtension<AccountRange> AccountRanges => (IObservableCollectionExtension<AccountRange>) this.accountRanges;
+  public IObservableCollectionExtension<AccountRange> AccountRanges => this.accountRanges;
 
   public AccountGroup()
     : base((ModelService) null)

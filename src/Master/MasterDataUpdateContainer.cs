@@ -41,7 +41,7 @@ public class MasterDataUpdateContainer
     container.BusinessObjects.Add(modelObject);
     if (this.serverOperationCustomExecution.HasValue)
       return;
-    this.serverOperationCustomExecution = new bool?(modelObject.ServerOperationCustomExecution);
+    this.serverOperationCustomExecution = modelObject.ServerOperationCustomExecution;
   }
 
   /// <summary>

@@ -80,7 +80,7 @@ public class WorkCenterActivity : MasterModelBase<Tuple<WorkCenter, Process, Act
   {
     // Returns null unless TotalQuantityDependsOn is DepOnLotSize. The stored lot size is kept, and
     // it shows again if the mode switches back.
-    get => this.TotalQuantityDependsOn.GetValueOrDefault() != QuantityDependencyMode.DepOnLotSize || !this.TotalQuantityDependsOn.HasValue ? new decimal?() : this.lotSize;
+    get => this.TotalQuantityDependsOn.GetValueOrDefault() != QuantityDependencyMode.DepOnLotSize || !this.TotalQuantityDependsOn.HasValue ? null : this.lotSize;
     set => this.Set<decimal?>(ref this.lotSize, value, nameof (LotSize));
   }
 
