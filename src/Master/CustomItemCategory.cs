@@ -249,7 +249,7 @@ namespace Sap.Plc.DataModel.Master
                     // was added, the old map entry stays.
                     if (n is CustomItemCategory oldItem && IdAsKeyCustomItemCategoriesPool.ContainsKey(oldItem.Id))
                     {
-                        IdAsKeyCustomItemCategoriesPool.Remove(((CustomItemCategory)n).Id);
+                        IdAsKeyCustomItemCategoriesPool.Remove(oldItem.Id);
                     }
                 }
             }

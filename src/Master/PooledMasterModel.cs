@@ -59,9 +59,9 @@ namespace Sap.Plc.DataModel.Master
                 {
                     // Update...
                     // ...core data...
-                    ((PooledMasterModel<TKey, TModel>)ObjectPool.GetObject(instance.Key)).UpdateFromInstance(instance);
+                    ObjectPool.GetObject(instance.Key).UpdateFromInstance(instance);
                     // ...concrete values...
-                    ((PooledMasterModel<TKey, TModel>)ObjectPool.GetObject(instance.Key)).RefreshConcreteInstance();         
+                    ObjectPool.GetObject(instance.Key).RefreshConcreteInstance();         
                 }
                 else
                 {
