@@ -65,7 +65,7 @@ namespace Sap.Plc.DataModel.Master
 		{
 			if (this.Id != null)
 			{
-				return this.Id.ToString();
+				return this.Id;
 			}
 
 			return string.Empty;

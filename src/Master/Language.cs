@@ -63,7 +63,7 @@ public class Language : PooledMasterModel<string, Language>
   {
   }
 
-  public override string ToString() => this.Code != null ? this.Code.ToString() : string.Empty;
+  public override string ToString() => this.Code != null ? this.Code : string.Empty;
 
   public override string GetKeyDescription()
   {

@@ -177,7 +177,7 @@ namespace Sap.Plc.DataModel.Master
         public override string ToString()
         {
             // A null Id is shown as an empty string.
-            return this.Id != null ? this.Id.ToString() : string.Empty;
+            return this.Id != null ? this.Id : string.Empty;
         }
 
         public override string GetKeyDescription()

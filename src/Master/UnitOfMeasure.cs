@@ -153,7 +153,7 @@ namespace Sap.Plc.DataModel.Master
         /// <summary>
         /// Creates a string representation of this object.
         /// </summary>
-        public override string ToString() => Code?.ToString() ?? string.Empty;
+        public override string ToString() => Code ?? string.Empty;
 
         /// <summary>
         /// Used Internally to get the description of the key.

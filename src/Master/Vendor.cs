@@ -142,7 +142,7 @@ namespace Sap.Plc.DataModel.Master
         /// <summary>
         /// Creates a string representation of this object.
         /// </summary>
-        public override string ToString() => Id?.ToString() ?? string.Empty;
+        public override string ToString() => Id ?? string.Empty;
 
         /// <summary>
         /// Used Internally to get the description of the key.
