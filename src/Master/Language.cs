@@ -36,7 +36,7 @@ public class Language : PooledMasterModel<string, Language>
       {
         return CultureInfo.GetCultureInfo(this.code).DisplayName;
       }
-      catch (CultureNotFoundException ex)
+      catch (CultureNotFoundException)
       {
         return string.Empty;
       }
