@@ -11,7 +11,7 @@ namespace Sap.Plc.DataModel.Master
     [Metadata("Document_Type")]
     public class DocumentType : IdentifieableMasterModelBase<string>
     {
-        private string type;
+        private string id;
 
         /// <summary>
         /// The key is the document type id itself, so setting either Key or Id changes both.
@@ -32,11 +32,11 @@ namespace Sap.Plc.DataModel.Master
         {
             get
             {
-                return type;
+                return id;
             }
             set
             {
-                Set(ref type, value, nameof(Id));
+                Set(ref id, value, nameof(Id));
             }
         }
 
