@@ -239,8 +239,8 @@ namespace Sap.Plc.DataModel.Master.Sheet
             // The column id is compared in upper case as "<business object name>.<metadata
             // annotation>". The expected value is upper-cased here, so callers must pass
             // upper-cased ids too or the comparison never matches.
-            string attributeIsReadOnlyBasedOnBoId = (this.GetBusinessObjectName() + "." + Sap.Plc.DataModel.Services.MetadataAttributeParser.GetAnnotationForProperty(this.GetType(), nameof(this.CostPortion))).ToUpper();
-            if (columnId == attributeIsReadOnlyBasedOnBoId)
+            string expectedColumnId = (this.GetBusinessObjectName() + "." + Sap.Plc.DataModel.Services.MetadataAttributeParser.GetAnnotationForProperty(this.GetType(), nameof(this.CostPortion))).ToUpper();
+            if (columnId == expectedColumnId)
             {
                 // The cost portion is locked whenever the owning Overhead uses its default cost
                 // portion.
@@ -248,8 +248,8 @@ namespace Sap.Plc.DataModel.Master.Sheet
             }
 
             // Same id format, built for the overhead percentage column.
-            attributeIsReadOnlyBasedOnBoId = (this.GetBusinessObjectName() + "." + Sap.Plc.DataModel.Services.MetadataAttributeParser.GetAnnotationForProperty(this.GetType(), nameof(this.OverheadPercentage))).ToUpper();
-            if (columnId == attributeIsReadOnlyBasedOnBoId)
+            expectedColumnId = (this.GetBusinessObjectName() + "." + Sap.Plc.DataModel.Services.MetadataAttributeParser.GetAnnotationForProperty(this.GetType(), nameof(this.OverheadPercentage))).ToUpper();
+            if (columnId == expectedColumnId)
             {
                 // Any non-empty custom overhead text makes the percentage read-only, so the two
                 // ways of setting the overhead are never both editable.
