@@ -112,11 +112,10 @@ namespace Sap.Plc.DataModel.Master
 		{
 			// The default validity starts on today's UTC date with the time cut off, so the key
 			// does not vary by time of day.
-			DateTime validFrom = DateTime.Now.ToUniversalTime();
-			ValidFromAssignment = validFrom.Date;
+			ValidFromAssignment = DateTime.Now.ToUniversalTime().Date;
 			// New conversions default to the pooled exchange-rate type with key "STANDARD", shared
 			// with every other holder of that key.
-			ExchangeRateType = PooledMasterModel<string, ExchangeRateType>.ObjectPool.GetObject("STANDARD");
+			ExchangeRateType = PooledMasterModel<string, ExchangeRateType>.ObjectPool.GetObject(ExchangeRateType.Standard);
 		}
 
 		/// <summary>
