@@ -461,8 +461,7 @@ namespace Sap.Plc.DataModel.Master
 		public override string GetSurrogateKey()
 		{
 			// Only PriceId + ValidFrom define a unique instance of this object.
-			var surrogateKey = Tuple.Create(this.PriceId, this.ValidFrom);
-			return surrogateKey.ToString();
+			return Tuple.Create(this.PriceId, this.ValidFrom).ToString();
 		}
 
 		/// <summary>
