@@ -119,7 +119,7 @@ namespace Sap.Plc.DataModel.Master
 
         public Dictionary<Type, List<string>> RemoveDummyObjectsFromContainerByType(List<Type> typesOfObjects)
         {
-            var idList = new Dictionary<Type, List<string>>();
+            var removedKeysByType = new Dictionary<Type, List<string>>();
             foreach (var type in typesOfObjects)
             {
                 // The filter is lazy and is evaluated again by each Count, Where and RemoveRange
@@ -135,7 +135,7 @@ namespace Sap.Plc.DataModel.Master
 
                     if (keysToRemove.Count() > 0)
                     {
-                        idList.Add(type, keysToRemove);
+                        removedKeysByType.Add(type, keysToRemove);
                         // A type appears in the returned dictionary only if at least one dummy
                         // object without "*" in its key was removed for it.
                         this.GetContainer(type).RemoveRange(objectsToRemove);
@@ -143,7 +143,7 @@ namespace Sap.Plc.DataModel.Master
                 }
             }
 
-            return idList;
+            return removedKeysByType;
         }
 
         /// <summary>
