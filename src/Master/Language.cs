@@ -36,7 +36,7 @@ public class Language : PooledMasterModel<string, Language>
       {
         return CultureInfo.GetCultureInfo(this.code).DisplayName;
       }
-      catch (CultureNotFoundException ex)
+      catch (CultureNotFoundException)
       {
         return string.Empty;
       }
@@ -63,7 +63,7 @@ public class Language : PooledMasterModel<string, Language>
   {
   }
 
-  public override string ToString() => this.Code != null ? this.Code.ToString() : string.Empty;
+  public override string ToString() => this.Code != null ? this.Code : string.Empty;
 
   public override string GetKeyDescription()
   {

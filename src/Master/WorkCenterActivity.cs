@@ -80,7 +80,7 @@ public class WorkCenterActivity : MasterModelBase<Tuple<WorkCenter, Process, Act
   {
     // Returns null unless TotalQuantityDependsOn is DepOnLotSize. The stored lot size is kept, and
     // it shows again if the mode switches back.
-    get => this.TotalQuantityDependsOn.GetValueOrDefault() != QuantityDependencyMode.DepOnLotSize || !this.TotalQuantityDependsOn.HasValue ? new decimal?() : this.lotSize;
+    get => this.TotalQuantityDependsOn.GetValueOrDefault() != QuantityDependencyMode.DepOnLotSize || !this.TotalQuantityDependsOn.HasValue ? null : this.lotSize;
     set => this.Set<decimal?>(ref this.lotSize, value, nameof (LotSize));
   }
 
@@ -98,7 +98,7 @@ public class WorkCenterActivity : MasterModelBase<Tuple<WorkCenter, Process, Act
   {
     // Assumes that a work center which is present also has Plant and ControllingArea set. Missing
     // parts still leave the comma separators in place.
-    return ((object) this.WorkCenter == null ? string.Empty : string.Format("{0}, {1}, {2}", (object) this.WorkCenter.Id, (object) this.WorkCenter.Plant.Id, (object) this.WorkCenter.ControllingArea.Id)) + ", " + ((object) this.Activity == null ? string.Empty : this.Activity.Id) + ", " + ((object) this.Process == null ? string.Empty : this.Process.Id);
+    return (this.WorkCenter == null ? string.Empty : string.Format("{0}, {1}, {2}", this.WorkCenter.Id, this.WorkCenter.Plant.Id, this.WorkCenter.ControllingArea.Id)) + ", " + (this.Activity == null ? string.Empty : this.Activity.Id) + ", " + (this.Process == null ? string.Empty : this.Process.Id);
   }
 
   /// <summary>
